@@ -14,11 +14,9 @@ using static PGNucleo.GestorClase;
 using System.Data;
 using static PAComun.Clases.Recursos.ValidacionRecurso;
 using PAComun.Zonas;
-using PGNucleo.TarjetasGenericas;
 using PGNucleo.ArbolGenerico;
 using PAComun.Clases.Recursos;
 using System.Xml.Linq;
-using PAComun.Log_Datos;
 
 namespace Modulo_HerramientasServidor
 {
@@ -2426,6 +2424,21 @@ namespace Modulo_HerramientasServidor
                 }
                 return nuevoNombre;
             }            
+        }
+
+        /// <summary>
+        /// Crea, sin ponerlo en la BD, un recurso copia del original con el tipo y el estado dados: su configuración, y el nombre y la descripción propuestos para la zona destino.
+        /// </summary>
+        private REC_Recurso CrearRecursoCopiado(REC_Recurso original, REC_TipoRecurso tipo, REC_TipoEstadoRecurso estado, PLA_Zona zonaDestino)
+        {
+            REC_Recurso nuevoRec = new REC_Recurso();
+            nuevoRec.REC_TipoRecurso = tipo;
+            nuevoRec.REC_TipoEstadoRecurso = estado;
+            string zonaOriginal = original.PLA_Zona == null ? "" : original.PLA_Zona.Nombre;
+            nuevoRec.NSerie = ProponerNombreRecurso(zonaOriginal, original.NSerie, tipo.Nombre, zonaDestino.Nombre, false);
+            nuevoRec.Descripcion = ProponerNombreRecurso(zonaOriginal, original.Descripcion, tipo.Nombre, zonaDestino.Nombre, true);
+            nuevoRec.EscribirConfiguracion(original.LeerConfiguracion());
+            return nuevoRec;
         }
 
         /// <summary>

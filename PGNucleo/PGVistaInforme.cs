@@ -1,0 +1,9 @@
+namespace PGNucleo
+{
+    /// <summary>
+    /// Vista de informe que ofrece un módulo.
+    /// </summary>
+    public class PGVistaInforme
+    {
+    }
+}
