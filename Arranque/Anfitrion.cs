@@ -41,6 +41,27 @@ namespace Arranque
             return !modulo.RequiereLicencia || Servidor.ServidorLicencias.SolicitarLicencia(modulo.ID, Environment.MachineName);
         }
 
+        /// <summary>
+        /// Abre la ventana de un apartado, como hace el anfitrión tras conceder la licencia, enlazada al contenedor.
+        /// </summary>
+        public PGVentana AbrirApartado(int idApartado, FContenedorCliente contenedor)
+        {
+            PGApartado apartado = Modulos.SelectMany(m => m.Apartados).First(a => a.ID == idApartado);
+            PGVentana ventana = (PGVentana)Activator.CreateInstance(apartado.ClaseFormulario);
+            ventana.ContenedorCliente = contenedor;
+            ventana.Show();
+            return ventana;
+        }
+
+        /// <summary>
+        /// Ejecuta una acción de apartado enlazada al contenedor, como hace el anfitrión desde la barra de acciones.
+        /// </summary>
+        public void EjecutarAccion(PGAccionApartado accion, FContenedorCliente contenedor, PGVentanaCliente ventana)
+        {
+            accion.ContenedorCliente = contenedor;
+            accion.EjecutarAccion(null, ventana);
+        }
+
         public void Mostrar(TextWriter salida)
         {
             foreach (PGSeccion seccion in Secciones.OrderBy(s => s.Posicion))

@@ -18,6 +18,7 @@ namespace Arranque
             // El programa es en español: sin una cultura concreta (p. ej. LANG=C) se usa es-ES.
             if (CultureInfo.CurrentCulture.Name == "")
                 Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = new CultureInfo("es-ES");
+            Console.OutputEncoding = new System.Text.UTF8Encoding(false);
 
             Anfitrion anfitrion = new Anfitrion();
             anfitrion.CargarModulos(AppDomain.CurrentDomain.BaseDirectory);

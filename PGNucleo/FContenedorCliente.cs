@@ -13,7 +13,7 @@ namespace PGNucleo
     /// Ventana principal del cliente: la sesión, el progreso de las acciones, los iconos compuestos,
     /// el enlace con el servidor y los diálogos de entidades y de búsqueda.
     /// </summary>
-    public class FContenedorCliente : Form
+    public partial class FContenedorCliente : Form
     {
         #region Variables
         private Panel _PanelProgreso;
@@ -98,63 +98,6 @@ namespace PGNucleo
                 }
             }
             return icono;
-        }
-
-        public Image CrearIconoCompuesto(Type claseEntidad, PGTipoIcono tipo, Size tamano)
-        {
-            // Issue 10: la imagen de la clase de entidad
-            throw new NotImplementedException();
-        }
-        #endregion
-
-        #region Servidor
-        // Issue 5: enlace con el servidor de aplicaciones y el de correo
-        public void EnviarEventoAlServidor(PGEvento evento)
-        {
-            throw new NotImplementedException();
-        }
-
-        public void EnviarEmailNotificacion(string asunto, string cuerpo)
-        {
-            throw new NotImplementedException();
-        }
-        #endregion
-
-        #region Entidades
-        // Issue 10: clases de entidad y sus diálogos
-        public Type ClaseDeEntidad(string nombreEntidad)
-        {
-            throw new NotImplementedException();
-        }
-
-        /// <summary>
-        /// Abre la entidad en un diálogo modal; null si se cancela. listaRecursos es la lista de
-        /// ValidacionRecurso.RecursoConfiguracion de la ventana de zonas.
-        /// </summary>
-        public object AbrirEntidadModalDesdeArbolZonas(Type claseEntidad, int idEntidad, BD.BDDataContext dc, IList listaRecursos)
-        {
-            throw new NotImplementedException();
-        }
-
-        /// <summary>
-        /// ID de la entidad creada y guardada en el diálogo, o null si se cancela.
-        /// </summary>
-        public int? CrearEntidadModal(Type claseEntidad)
-        {
-            throw new NotImplementedException();
-        }
-        #endregion
-
-        #region Buscadores
-        // Issue 7: diálogos de búsqueda
-        public List<int> BuscarElementosModal(PGConfigBuscador config)
-        {
-            throw new NotImplementedException();
-        }
-
-        public int? BuscarElementoModal(PGConfigBuscador config)
-        {
-            throw new NotImplementedException();
         }
         #endregion
     }

@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Arranque;
+using PGNucleo;
+
+namespace Tests
+{
+    /// <summary>
+    /// Lo que las pruebas hacen como el anfitrión (abrir el apartado tras la licencia, con su contenedor y sesión)
+    /// y como el usuario (contestar las ventanas modales).
+    /// </summary>
+    static class Utilidades
+    {
+        public static FContenedorCliente CrearContenedor(int idUsuario = 1, bool permisoEliminar = true)
+        {
+            Anfitrion anfitrion = new Anfitrion();
+            anfitrion.CargarModulos(AppDomain.CurrentDomain.BaseDirectory);
+            PGSesion sesion = new PGSesion { IDUsuario = idUsuario };
+            foreach (PGApartado apartado in anfitrion.Modulos.SelectMany(m => m.Apartados))
+            {
+                sesion.Apartados.Add(apartado);
+                sesion.PermisoApartado[apartado] = new PGPermisoApartado { Eliminar = permisoEliminar };
+            }
+            return new FContenedorCliente { Sesion = sesion };
+        }
+
+        /// <summary>Abre la ventana del apartado; la prueba la cierra con using.</summary>
+        public static T Abrir<T>(int idApartado, FContenedorCliente contenedor) where T : PGVentana
+        {
+            Anfitrion anfitrion = new Anfitrion();
+            anfitrion.CargarModulos(AppDomain.CurrentDomain.BaseDirectory);
+            T ventana = (T)anfitrion.AbrirApartado(idApartado, contenedor);
+            Application.DoEvents();
+            return ventana;
+        }
+
+        static readonly Queue<Tuple<string, Action<Form>>> _Respuestas = new Queue<Tuple<string, Action<Form>>>();
+        static Timer _Timer;
+
+        /// <summary>
+        /// Cuando la ventana modal de arriba se llame <paramref name="nombre"/> (PGMessageBox, PGDialogoModal…), le aplica
+        /// la acción. Las respuestas se atienden en el orden en que se piden.
+        /// </summary>
+        public static void Responder(string nombre, Action<Form> accion)
+        {
+            _Respuestas.Enqueue(Tuple.Create(nombre, accion));
+            if (_Timer != null) return;
+            _Timer = new Timer { Interval = 30 };
+            _Timer.Tick += (s, e) =>
+            {
+                Form arriba = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                if (_Respuestas.Count == 0 || arriba == null || arriba.Name != _Respuestas.Peek().Item1) return;
+                _Respuestas.Dequeue().Item2(arriba);
+            };
+            _Timer.Start();
+        }
+
+        /// <summary>Pulsa el botón con ese nombre de la ventana.</summary>
+        public static Action<Form> Pulsar(string boton)
+        {
+            return f => ((Button)f.Controls.Find(boton, true).Single()).PerformClick();
+        }
+
+        /// <summary>Comprueba que se atendieron todas las respuestas pedidas y deja la cola vacía para la siguiente prueba.</summary>
+        public static void SinRespuestasPendientes()
+        {
+            int pendientes = _Respuestas.Count;
+            _Respuestas.Clear();
+            if (pendientes > 0) throw new InvalidOperationException(pendientes + " respuestas no se usaron");
+        }
+    }
+}
