@@ -545,11 +545,12 @@ namespace PGNucleo
         {
             private readonly Label _LValor = new Label { AutoSize = true, Anchor = AnchorStyles.Left | AnchorStyles.Top, Padding = new Padding(0, 4, 0, 0) };
             private object _Valor;
+            private bool _MostrarCampoValor = true;
 
             public bool MostrarCampoValor
             {
-                get { return _LValor.Visible; }
-                set { _LValor.Visible = value; }
+                get { return _MostrarCampoValor; }
+                set { _MostrarCampoValor = value; _LValor.Visible = value; }
             }
 
             internal override Control Editor { get { return _LValor; } }
@@ -694,13 +695,13 @@ namespace PGNucleo
         }
 
         /// <summary>
-        /// Campo por su Nombre; también se acepta "_campo" + Nombre.
+        /// Campo por su Nombre.
         /// </summary>
         public Campo this[string nombre]
         {
             get
             {
-                Campo campo = Configuracion.FirstOrDefault(c => c.Nombre == nombre) ?? Configuracion.FirstOrDefault(c => "_campo" + c.Nombre == nombre);
+                Campo campo = Configuracion.FirstOrDefault(c => c.Nombre == nombre);
                 if (campo == null) throw new ArgumentException("No existe el campo " + nombre, "nombre");
                 return campo;
             }
@@ -748,6 +749,9 @@ namespace PGNucleo
             set { _SeparacionCabecera = value; _LCabecera.Height = 24 + value; }
         }
 
+        /// <summary>
+        /// Separación de los campos que genera RegenerarConfiguracionDefecto.
+        /// </summary>
         public int SeparacionVertical { get; set; } = 3;
 
         /// <summary>
@@ -787,6 +791,7 @@ namespace PGNucleo
                 campo.Nombre = propiedad.Name;
                 campo.Etiqueta = propiedad.Name;
                 campo.EnOrigenDatos = true;
+                campo.SeparacionVertical = SeparacionVertical;
                 campo.SoloLectura = propiedad.GetSetMethod() == null;
                 if (!rapido)
                 {
@@ -968,9 +973,14 @@ namespace PGNucleo
             _Ayuda.SetToolTip(campo.LEtiqueta, campo.TextoAyuda);
         }
 
+        private bool CabeceraVisible
+        {
+            get { return _MostrarCabecera && (!String.IsNullOrEmpty(_LCabecera.Text) || _LCabecera.Image != null); }
+        }
+
         private void AplicarCabecera()
         {
-            _LCabecera.Visible = _MostrarCabecera && (!String.IsNullOrEmpty(_LCabecera.Text) || _LCabecera.Image != null);
+            _LCabecera.Visible = CabeceraVisible;
         }
 
         /// <summary>
@@ -1008,7 +1018,7 @@ namespace PGNucleo
         public override Size GetPreferredSize(Size proposedSize)
         {
             Size tabla = _Tabla.GetPreferredSize(new Size(proposedSize.Width, 0));
-            return new Size(Math.Max(proposedSize.Width, tabla.Width), tabla.Height + (_LCabecera.Visible ? _LCabecera.Height : 0) + Padding.Vertical);
+            return new Size(Math.Max(proposedSize.Width, tabla.Width), tabla.Height + (CabeceraVisible ? _LCabecera.Height : 0) + Padding.Vertical);
         }
 
         public void BeginInit()

@@ -24,7 +24,6 @@ namespace PGNucleo
         private readonly Button _BAceptar;
         private readonly Button _BCancelar;
         private Control _Control;
-        private Size _TamañoCliente;
         #endregion
 
         public PGDialogoModal()
@@ -70,7 +69,8 @@ namespace PGNucleo
             _Control = control;
             Text = titulo;
             _LDescripcion.Text = descripcion;
-            _LDescripcion.Visible = !String.IsNullOrEmpty(descripcion);
+            bool conDescripcion = !String.IsNullOrEmpty(descripcion);
+            _LDescripcion.Visible = conDescripcion;
 
             Size tam = control.Size;
             Form formulario = control as Form;
@@ -86,7 +86,7 @@ namespace PGNucleo
             }
             int ancho = Math.Max(tam.Width, 360);
             int altoDescripcion = 0;
-            if (_LDescripcion.Visible)
+            if (conDescripcion)
             {
                 altoDescripcion = TextRenderer.MeasureText(descripcion, Font, new Size(ancho - 16, 0), TextFormatFlags.WordBreak).Height + 16;
                 _LDescripcion.Height = altoDescripcion;
@@ -94,8 +94,7 @@ namespace PGNucleo
             control.Dock = DockStyle.Fill;
             _PanelControl.Controls.Add(control);
             control.Visible = true;
-            _TamañoCliente = new Size(ancho, tam.Height + altoDescripcion + 42);
-            ClientSize = _TamañoCliente;
+            ClientSize = new Size(ancho, tam.Height + altoDescripcion + 42);
             _BCancelar.Location = new Point(ancho - 96, 8);
             _BAceptar.Location = new Point(ancho - 192, 8);
             return ShowDialog() == DialogResult.OK;
@@ -118,11 +117,11 @@ namespace PGNucleo
         }
 
         /// <summary>
-        /// Ya mostrada, se corrige el tamaño si el marco real no es el que se supuso al fijarlo (Mono).
+        /// Mono desactiva durante un ShowDialog los demás formularios abiertos, también el alojado: se reactiva.
         /// </summary>
         protected override void OnShown(EventArgs e)
         {
-            Size = Size + (_TamañoCliente - ClientSize);
+            if (_Control is Form) _Control.Enabled = true;
             base.OnShown(e);
         }
 

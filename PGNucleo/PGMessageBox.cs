@@ -70,10 +70,7 @@ namespace PGNucleo
                 }
                 ventana.AcceptButton = (IButtonControl)ventana.Controls[2];
                 ventana.CancelButton = (IButtonControl)ventana.Controls[ventana.Controls.Count - 1];
-                Size tamaño = new Size(ancho, y + 26 + 12);
-                ventana.ClientSize = tamaño;
-                // Mono descuenta el marco si el tamaño se fija antes de crear la ventana
-                ventana.Load += (s, e) => ventana.ClientSize = tamaño;
+                ventana.ClientSize = new Size(ancho, y + 26 + 12);
                 return ventana.ShowDialog();
             }
         }

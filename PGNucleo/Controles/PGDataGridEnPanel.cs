@@ -76,7 +76,9 @@ namespace PGNucleo.Controles
             }
             _Menu.Show(this);
         }
+        #endregion
 
+        #region Dibujo
         /// <summary>
         /// Con AutoSizeRowsMode la fila se ajusta al valor nuevo (Mono no lo hace por sí mismo).
         /// </summary>
