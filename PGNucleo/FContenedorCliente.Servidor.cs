@@ -1,24 +1,47 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
 using Eventos;
-using PGNucleo.Clases.Areas.PGBuscador;
 
 namespace PGNucleo
 {
+    /// <summary>
+    /// El servidor de aplicaciones visto desde el cliente; lo da el anfitrión al contenedor.
+    /// Contesta al contenedor con RecibirEventoDelServidor.
+    /// </summary>
+    public interface PGIServidor
+    {
+        void EnviarEvento(FContenedorCliente cliente, PGEvento evento);
+        void EnviarEmail(string asunto, string cuerpo);
+    }
+
     public partial class FContenedorCliente
     {
         #region Servidor
-        // Issue 5: enlace con el servidor de aplicaciones y el de correo
+        public PGIServidor Servidor { get; set; }
+
         public void EnviarEventoAlServidor(PGEvento evento)
         {
-            throw new NotImplementedException();
+            Servidor.EnviarEvento(this, evento);
         }
 
         public void EnviarEmailNotificacion(string asunto, string cuerpo)
         {
-            throw new NotImplementedException();
+            Servidor.EnviarEmail(asunto, cuerpo);
+        }
+
+        /// <summary>
+        /// Evento que llega del servidor, desde cualquier hilo: se entrega en el hilo de la interfaz a cada
+        /// ventana abierta que sea PGIReceptorEventos y tenga su clase en ClasesEventoRecepcion.
+        /// </summary>
+        public void RecibirEventoDelServidor(PGEvento evento)
+        {
+            foreach (Form ventana in Application.OpenForms.Cast<Form>().ToList())
+            {
+                PGIReceptorEventos receptor = ventana as PGIReceptorEventos;
+                if (receptor != null && receptor.ClasesEventoRecepcion.Contains(evento.GetType()))
+                    ventana.BeginInvoke((Action)(() => receptor.ProcesarEvento(evento)));
+            }
         }
         #endregion
     }

@@ -23,7 +23,7 @@ namespace Tests
                 sesion.Apartados.Add(apartado);
                 sesion.PermisoApartado[apartado] = new PGPermisoApartado { Eliminar = permisoEliminar };
             }
-            return new FContenedorCliente { Sesion = sesion };
+            return new FContenedorCliente { Sesion = sesion, Servidor = new Servidor.ServidorAplicaciones() };
         }
 
         /// <summary>Abre la ventana del apartado; la prueba la cierra con using.</summary>
@@ -38,6 +38,7 @@ namespace Tests
 
         static readonly Queue<Tuple<string, Action<Form>>> _Respuestas = new Queue<Tuple<string, Action<Form>>>();
         static Timer _Timer;
+        static bool _Pendiente;
 
         /// <summary>
         /// Cuando la ventana modal de arriba se llame <paramref name="nombre"/> (PGMessageBox, PGDialogoModal…), le aplica
@@ -51,8 +52,12 @@ namespace Tests
             _Timer.Tick += (s, e) =>
             {
                 Form arriba = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-                if (_Respuestas.Count == 0 || arriba == null || arriba.Name != _Respuestas.Peek().Item1) return;
-                _Respuestas.Dequeue().Item2(arriba);
+                if (_Respuestas.Count == 0 || _Pendiente || arriba == null || arriba.Name != _Respuestas.Peek().Item1) return;
+                Action<Form> accion = _Respuestas.Dequeue().Item2;
+                // Fuera del Tick: en Mono el temporizador no vuelve a saltar mientras dura su Tick, y la acción puede
+                // abrir otra ventana modal que haya que contestar
+                _Pendiente = true;
+                arriba.BeginInvoke((Action)(() => { _Pendiente = false; accion(arriba); }));
             };
             _Timer.Start();
         }
