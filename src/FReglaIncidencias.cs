@@ -42,6 +42,8 @@ namespace Modulo_HerramientasServidor
             if (!_GCConfiguracion.ValidarCampos())
                 return false;
 
+            // The actions are read into their own object (not the rule) so Validar checks what was edited
+            _GCAcciones.LeerDatosDeControles();
             ConfiguracionAccionesNotificacion conf = _GCAcciones.Objeto as ConfiguracionAccionesNotificacion;
 
             // Errors in the action settings arrive as exceptions; the message is shown to the user
