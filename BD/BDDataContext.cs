@@ -33,6 +33,7 @@ namespace BD
         public Table<PLA_ServicioPlaza> PLA_ServicioPlazas { get { return GetTable<PLA_ServicioPlaza>(); } }
         public Table<PLA_AsignacionPlaza> PLA_AsignacionPlazas { get { return GetTable<PLA_AsignacionPlaza>(); } }
         public Table<PAC_Imagen> PAC_Imagens { get { return GetTable<PAC_Imagen>(); } }
+        public Table<PAC_Persona> PAC_Personas { get { return GetTable<PAC_Persona>(); } }
         public Table<PAC_TelefonoAgenda> PAC_TelefonoAgendas { get { return GetTable<PAC_TelefonoAgenda>(); } }
         public Table<PGC_Configuracion> PGC_Configuracions { get { return GetTable<PGC_Configuracion>(); } }
         public Table<REC_Recurso> REC_Recursos { get { return GetTable<REC_Recurso>(); } }

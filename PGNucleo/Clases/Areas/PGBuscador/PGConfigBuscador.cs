@@ -1,11 +1,15 @@
+using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using BD;
 
 namespace PGNucleo.Clases.Areas.PGBuscador
 {
     /// <summary>
     /// Configuración de un buscador: campos de búsqueda, campos de resultado y opciones.
     /// </summary>
-    public class PGConfigBuscador
+    public abstract class PGConfigBuscador
     {
         #region Tipos
         /// <summary>
@@ -21,6 +25,19 @@ namespace PGNucleo.Clases.Areas.PGBuscador
             public EntidadInfoPersonalizada Entidad { get; set; }
             // Campo del resultado con el ID de la entidad
             public string CampoID { get; set; }
+
+            /// <summary>
+            /// Lo que se muestra de la entidad con ese ID (Persona: su nombre); nada si no hay ID
+            /// </summary>
+            internal string DarInformacion(object id)
+            {
+                if (id is DBNull) return "";
+                int clave = Convert.ToInt32(id);
+                using (BDDataContext dc = new BDDataContext())
+                {
+                    return dc.PAC_Personas.Where(p => p.ID == clave).Select(p => p.NombreCompleto).FirstOrDefault();
+                }
+            }
         }
         #endregion
 
@@ -37,6 +54,13 @@ namespace PGNucleo.Clases.Areas.PGBuscador
         public bool OrdenarAscendente { get; set; } = true;
         public bool BuscarAlIniciar { get; set; }
         public AccesoInfoPersonalizada InformacionPersonalizada { get; set; }
+        #endregion
+
+        #region Metodos
+        /// <summary>
+        /// Las filas que cumplen las condiciones de los campos de búsqueda
+        /// </summary>
+        internal abstract DataTable Buscar();
         #endregion
     }
 }
