@@ -1,5 +1,3 @@
-using System;
-
 namespace PGNucleo
 {
     /// <summary>
@@ -13,16 +11,12 @@ namespace PGNucleo
         #endregion
 
         #region Metodos
+        /// <summary>
+        /// La configuración guardada (General, 1); sin guardar, una sin imágenes
+        /// </summary>
         public static PGConfiguracionNucleo DeBD()
         {
-            // Issue 9: lectura de la tabla de configuración
-            throw new NotImplementedException();
-        }
-
-        public void EscribirEnBD(TipoConfiguracion tipo, int id)
-        {
-            // Issue 9: escritura en la tabla de configuración
-            throw new NotImplementedException();
+            return LeerDeBD(TipoConfiguracion.General, 1) as PGConfiguracionNucleo ?? new PGConfiguracionNucleo();
         }
         #endregion
     }

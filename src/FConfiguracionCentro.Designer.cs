@@ -102,9 +102,9 @@ namespace Modulo_HerramientasServidor
             this._panelTelefonosCentro.BotonBajarEnabled = false;
             resources.ApplyResources(this._panelTelefonosCentro, "_panelTelefonosCentro");
             this._panelTelefonosCentro.BotonBajarVisible = false;
-            this._panelTelefonosCentro.BotonEditarEnabled = false;
+            this._panelTelefonosCentro.BotonEditarEnabled = true;
             this._panelTelefonosCentro.BotonEditarVisible = true;
-            this._panelTelefonosCentro.BotonEliminarEnabled = false;
+            this._panelTelefonosCentro.BotonEliminarEnabled = true;
             this._panelTelefonosCentro.BotonEliminarVisible = true;
             this._panelTelefonosCentro.BotonExtra1Enabled = true;
             this._panelTelefonosCentro.BotonExtra1Imagen = ((System.Drawing.Image)(resources.GetObject("_panelTelefonosCentro.BotonExtra1Imagen")));

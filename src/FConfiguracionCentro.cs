@@ -211,18 +211,18 @@ namespace Modulo_HerramientasServidor
             }
             catch (PAExcepcionAgenda_TelefonoYNombreRepetidos)
             {
-                gestor["_campoTelefono"].Error = "Ya existe una entrada en la agenda con ese teléfono";
-                gestor["_campoNombre"].Error = "Ya existe una entrada en la agenda con ese nombre";
+                gestor["Telefono"].Error = "Ya existe una entrada en la agenda con ese teléfono";
+                gestor["Nombre"].Error = "Ya existe una entrada en la agenda con ese nombre";
                 return false;
             }
             catch (PAExcepcionAgenda_TelefonoRepetido)
             {
-                gestor["_campoTelefono"].Error = "Ya existe una entrada en la agenda con ese teléfono";
+                gestor["Telefono"].Error = "Ya existe una entrada en la agenda con ese teléfono";
                 return false;
             }
             catch (PAExcepcionAgenda_NombreTelefonoRepetido)
             {
-                gestor["_campoNombre"].Error = "Ya existe una entrada en la agenda con ese nombre";
+                gestor["Nombre"].Error = "Ya existe una entrada en la agenda con ese nombre";
                 return false;
             }
 
