@@ -184,6 +184,12 @@ CREATE TABLE IF NOT EXISTS REC_ReglaNotificacion (
     FOREIGN KEY (IDTipoIncidencia) REFERENCES REC_TipoIncidencia (ID)
 );
 
+-- Llamadas tarificadas de cada zona (sin clave ajena: se conservan al eliminar la zona)
+CREATE TABLE IF NOT EXISTS TAR_Tarificacion (
+    ID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    IDZona INT NOT NULL
+);
+
 -- Lavandería: color de clasificación de cada zona
 
 CREATE TABLE IF NOT EXISTS LAV_CodigoColor (
@@ -192,11 +198,11 @@ CREATE TABLE IF NOT EXISTS LAV_CodigoColor (
     FOREIGN KEY (IDZona) REFERENCES PLA_Zona (ID) ON DELETE CASCADE
 );
 
--- El código de color de una zona es el número de serie del recurso de clasificación (tipo -75) instalado en ella
+-- El código de color de una zona es el color de su tipo de zona
 CREATE OR REPLACE VIEW VLAV_ColorZonas AS
-    SELECT r.IDZona, r.NSerie AS CodigoColor
-    FROM REC_Recurso r
-    WHERE r.IDTipoRecurso = -75 AND r.IDZona IS NOT NULL;
+    SELECT z.ID AS IDZona, CAST(t.Color AS CHAR) AS CodigoColor
+    FROM PLA_Zona z JOIN PLA_TipoZona t ON t.ID = z.IDTipoZona
+    WHERE t.Color IS NOT NULL;
 
 -- Filas con los ID fijos que usa el código
 

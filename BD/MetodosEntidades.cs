@@ -6,6 +6,20 @@ using System.Xml.Linq;
 
 namespace BD
 {
+    public partial class BDDataContext
+    {
+        /// <summary>
+        /// Marca la entidad para eliminar. Una entidad nueva que el contexto no sigue no llega a insertarse
+        /// </summary>
+        internal void Eliminar<T>(T entidad) where T : class
+        {
+            if (IsAttached(entidad))
+            {
+                GetTable<T>().DeleteOnSubmit(entidad);
+            }
+        }
+    }
+
     #region PLA_Zona
     public partial class PLA_Zona
     {
@@ -18,19 +32,23 @@ namespace BD
         }
 
         /// <summary>
-        /// La zona tiene plano porque su tipo lo permite
+        /// La zona tiene un plano asociado
         /// </summary>
         public bool EsPlano
         {
-            get { return PLA_TipoZona.TienePlano == true; }
+            get { return PAC_Imagen != null; }
         }
 
         /// <summary>
-        /// La zona es un área dibujada en el plano de una zona superior
+        /// La zona tiene un área dibujada en el plano de una zona superior
         /// </summary>
         public bool EsObjetoDePlano
         {
-            get { return PLA_TipoZona.TienePosicionEnPlano; }
+            get
+            {
+                ConfiguracionZona conf = LeerConfiguracion();
+                return conf != null && !conf.Area.IsEmpty;
+            }
         }
 
         /// <summary>
@@ -96,19 +114,55 @@ namespace BD
             PLA_Plaza = plaza;
         }
 
+        /// <summary>
+        /// true si la zona o alguna de sus zonas hijas tiene llamadas tarificadas
+        /// </summary>
         public bool TieneTarificaciones()
         {
-            // Issue de zonas
-            throw new NotImplementedException();
+            return TAR_Tarificacions.Count > 0 || PLA_Zona_PLA_Zonas.Any(z => z.TieneTarificaciones());
         }
 
         /// <summary>
-        /// Elimina la zona y sus hijas (y sus recursos si se pide). Devuelve las zonas eliminadas
+        /// Elimina la zona y sus hijas, con su plaza y su plano si nadie más lo usa. Los recursos de
+        /// las zonas se eliminan si se pide, si no quedan desinstalados. Devuelve las zonas eliminadas
         /// </summary>
         public List<PLA_Zona> EliminarDeBD(BDDataContext dc, bool eliminarConRecursos, out List<REC_Recurso> recursosEliminados)
         {
-            // Issue de zonas
-            throw new NotImplementedException();
+            List<PLA_Zona> zonas = new List<PLA_Zona>();
+            recursosEliminados = new List<REC_Recurso>();
+            EliminarDeBD(dc, eliminarConRecursos, zonas, recursosEliminados);
+            return zonas;
+        }
+
+        private void EliminarDeBD(BDDataContext dc, bool eliminarConRecursos, List<PLA_Zona> zonas, List<REC_Recurso> recursosEliminados)
+        {
+            foreach (PLA_Zona hija in PLA_Zona_PLA_Zonas.ToList())
+            {
+                hija.EliminarDeBD(dc, eliminarConRecursos, zonas, recursosEliminados);
+            }
+            foreach (REC_Recurso recurso in REC_Recursos.ToList())
+            {
+                if (eliminarConRecursos)
+                {
+                    recurso.EliminarDeBD(dc);
+                    recursosEliminados.Add(recurso);
+                }
+                else
+                {
+                    recurso.IDRecursoPadreREC_Recurso = null;
+                    recurso.PLA_Zona = null;
+                }
+            }
+            if (PLA_Plaza != null)
+            {
+                PLA_Plaza.EliminarDeBD(dc);
+            }
+            if (PAC_Imagen != null && PAC_Imagen.UtilizacionesImagen == 1)
+            {
+                PAC_Imagen.EliminarDeBD(dc);
+            }
+            dc.Eliminar(this);
+            zonas.Add(this);
         }
     }
     #endregion
@@ -124,10 +178,20 @@ namespace BD
             return PLA_Zonas.Count > 0;
         }
 
+        /// <summary>
+        /// Elimina el tipo con su tipo de plaza y su imagen si nadie más la usa. Sus zonas se eliminan antes
+        /// </summary>
         public void EliminarDeBD(BDDataContext dc)
         {
-            // Issue de zonas
-            throw new NotImplementedException();
+            if (PLA_TipoPlaza != null)
+            {
+                PLA_TipoPlaza.EliminarDeBD(dc);
+            }
+            if (PAC_Imagen != null && PAC_Imagen.UtilizacionesImagen == 1)
+            {
+                PAC_Imagen.EliminarDeBD(dc);
+            }
+            dc.Eliminar(this);
         }
     }
     #endregion
@@ -135,19 +199,31 @@ namespace BD
     #region PLA_TipoPlaza y PLA_Plaza
     public partial class PLA_TipoPlaza
     {
+        /// <summary>
+        /// Elimina el tipo de plaza y sus plazas
+        /// </summary>
         public void EliminarDeBD(BDDataContext dc)
         {
-            // Issue de zonas
-            throw new NotImplementedException();
+            foreach (PLA_Plaza plaza in PLA_Plazas.ToList())
+            {
+                plaza.EliminarDeBD(dc);
+            }
+            dc.Eliminar(this);
         }
     }
 
     public partial class PLA_Plaza
     {
+        /// <summary>
+        /// Elimina la plaza; las zonas que la tenían se quedan sin plaza
+        /// </summary>
         public void EliminarDeBD(BDDataContext dc)
         {
-            // Issue de zonas
-            throw new NotImplementedException();
+            while (PLA_Zonas.Count > 0)
+            {
+                PLA_Zonas[0].PLA_Plaza = null;
+            }
+            dc.Eliminar(this);
         }
     }
     #endregion
@@ -156,12 +232,22 @@ namespace BD
     public partial class PAC_Imagen
     {
         /// <summary>
-        /// Número de entidades que usan la imagen
+        /// Número de zonas, tipos de zona y tipos de recurso que usan la imagen guardada. Una imagen sin
+        /// guardar sólo la usa la entidad que la creó
         /// </summary>
         public int UtilizacionesImagen
         {
-            // Issue de zonas
-            get { throw new NotImplementedException(); }
+            get
+            {
+                if (ID == 0)
+                {
+                    return 1;
+                }
+                using (BDDataContext dc = new BDDataContext())
+                {
+                    return dc.PLA_Zonas.Count(x => x.IDImagen == ID) + dc.PLA_TipoZonas.Count(x => x.IDImagen == ID) + dc.REC_TipoRecursos.Count(x => x.IDImagen == ID);
+                }
+            }
         }
 
         /// <summary>
@@ -178,8 +264,7 @@ namespace BD
 
         public void EliminarDeBD(BDDataContext dc)
         {
-            // Issue de zonas
-            throw new NotImplementedException();
+            dc.Eliminar(this);
         }
     }
     #endregion
@@ -214,10 +299,20 @@ namespace BD
             throw new NotImplementedException();
         }
 
+        /// <summary>
+        /// Elimina el recurso y sus marcas de plantilla; sus recursos hijos se quedan sin padre
+        /// </summary>
         public void EliminarDeBD(BDDataContext dc)
         {
-            // Issue de zonas
-            throw new NotImplementedException();
+            while (REC_Recurso_REC_Recursos.Count > 0)
+            {
+                REC_Recurso_REC_Recursos[0].IDRecursoPadreREC_Recurso = null;
+            }
+            foreach (RON_MarcaPlantilla marca in RON_MarcaPlantillas)
+            {
+                dc.Eliminar(marca);
+            }
+            dc.Eliminar(this);
         }
     }
     #endregion

@@ -388,7 +388,7 @@ namespace Modulo_HerramientasServidor
             this._PanelTiposZona.BackColor = System.Drawing.Color.Transparent;
             this._PanelTiposZona.BotonBajarEnabled = false;
             this._PanelTiposZona.BotonBajarVisible = false;
-            this._PanelTiposZona.BotonEditarEnabled = false;
+            this._PanelTiposZona.BotonEditarEnabled = true;
             this._PanelTiposZona.BotonEditarVisible = true;
             this._PanelTiposZona.BotonEliminarEnabled = false;
             this._PanelTiposZona.BotonEliminarVisible = true;

@@ -230,7 +230,7 @@ namespace BD
 
     #region VLAV_ColorZona
     /// <summary>
-    /// Vista VLAV_ColorZonas: código de color de cada zona según los recursos de clasificación (tipo -75)
+    /// Vista VLAV_ColorZonas: código de color de cada zona (el color de su tipo de zona)
     /// </summary>
     [Table(Name = "VLAV_ColorZonas")]
     public partial class VLAV_ColorZona
@@ -250,6 +250,32 @@ namespace BD
         {
             get { return _CodigoColor; }
             set { _CodigoColor = value; }
+        }
+    }
+    #endregion
+
+    #region TAR_Tarificacion
+    /// <summary>
+    /// Llamada tarificada hecha desde una zona
+    /// </summary>
+    [Table(Name = "TAR_Tarificacion")]
+    public partial class TAR_Tarificacion : EntidadBD
+    {
+        private int _ID;
+        private int _IDZona;
+
+        [Column(Storage = "_ID", AutoSync = AutoSync.OnInsert, DbType = "Int NOT NULL IDENTITY", IsPrimaryKey = true, IsDbGenerated = true)]
+        public int ID
+        {
+            get { return _ID; }
+            set { Asignar(ref _ID, value, "ID"); }
+        }
+
+        [Column(Storage = "_IDZona", DbType = "Int NOT NULL")]
+        public int IDZona
+        {
+            get { return _IDZona; }
+            set { Asignar(ref _IDZona, value, "IDZona"); }
         }
     }
     #endregion

@@ -25,6 +25,7 @@ namespace BD
         private EntityRef<PLA_Plaza> _PLA_Plaza;
         private EntityRef<PAC_Imagen> _PAC_Imagen;
         private EntitySet<REC_Recurso> _REC_Recursos;
+        private EntitySet<TAR_Tarificacion> _TAR_Tarificacions = new EntitySet<TAR_Tarificacion>();
 
         public PLA_Zona()
         {
@@ -180,11 +181,25 @@ namespace BD
             get { return _PLA_Plaza.Entity; }
             set
             {
-                if (_PLA_Plaza.Entity != value || !_PLA_Plaza.HasLoadedOrAssignedValue)
+                PLA_Plaza previousValue = _PLA_Plaza.Entity;
+                if (previousValue != value || !_PLA_Plaza.HasLoadedOrAssignedValue)
                 {
                     SendPropertyChanging();
+                    if (previousValue != null)
+                    {
+                        _PLA_Plaza.Entity = null;
+                        previousValue.PLA_Zonas.Remove(this);
+                    }
                     _PLA_Plaza.Entity = value;
-                    _IDPlaza = value != null ? value.ID : default(int?);
+                    if (value != null)
+                    {
+                        value.PLA_Zonas.Add(this);
+                        _IDPlaza = value.ID;
+                    }
+                    else
+                    {
+                        _IDPlaza = default(int?);
+                    }
                     SendPropertyChanged("PLA_Plaza");
                 }
             }
@@ -214,6 +229,16 @@ namespace BD
         {
             get { return _REC_Recursos; }
             set { _REC_Recursos.Assign(value); }
+        }
+
+        /// <summary>
+        /// Llamadas tarificadas de la zona
+        /// </summary>
+        [Association(Name = "PLA_Zona_TAR_Tarificacion", Storage = "_TAR_Tarificacions", ThisKey = "ID", OtherKey = "IDZona")]
+        public EntitySet<TAR_Tarificacion> TAR_Tarificacions
+        {
+            get { return _TAR_Tarificacions; }
+            set { _TAR_Tarificacions.Assign(value); }
         }
 
         private void attach_PLA_Zona_PLA_Zonas(PLA_Zona entity)
@@ -395,6 +420,12 @@ namespace BD
         private string _Descripcion;
         private int? _IDServicioPlaza;
         private EntityRef<PLA_ServicioPlaza> _PLA_ServicioPlaza;
+        private EntitySet<PLA_Plaza> _PLA_Plazas;
+
+        public PLA_TipoPlaza()
+        {
+            _PLA_Plazas = new EntitySet<PLA_Plaza>(attach_PLA_Plazas, detach_PLA_Plazas);
+        }
 
         [Column(Storage = "_ID", AutoSync = AutoSync.OnInsert, DbType = "Int NOT NULL IDENTITY", IsPrimaryKey = true, IsDbGenerated = true)]
         public int ID
@@ -439,6 +470,25 @@ namespace BD
                 }
             }
         }
+
+        [Association(Name = "PLA_TipoPlaza_PLA_Plaza", Storage = "_PLA_Plazas", ThisKey = "ID", OtherKey = "IDTipoPlaza")]
+        public EntitySet<PLA_Plaza> PLA_Plazas
+        {
+            get { return _PLA_Plazas; }
+            set { _PLA_Plazas.Assign(value); }
+        }
+
+        private void attach_PLA_Plazas(PLA_Plaza entity)
+        {
+            SendPropertyChanging();
+            entity.PLA_TipoPlaza = this;
+        }
+
+        private void detach_PLA_Plazas(PLA_Plaza entity)
+        {
+            SendPropertyChanging();
+            entity.PLA_TipoPlaza = null;
+        }
     }
     #endregion
 
@@ -477,6 +527,12 @@ namespace BD
         private string _Descripcion;
         private int _IDTipoPlaza;
         private EntityRef<PLA_TipoPlaza> _PLA_TipoPlaza;
+        private EntitySet<PLA_Zona> _PLA_Zonas;
+
+        public PLA_Plaza()
+        {
+            _PLA_Zonas = new EntitySet<PLA_Zona>(attach_PLA_Zonas, detach_PLA_Zonas);
+        }
 
         [Column(Storage = "_ID", AutoSync = AutoSync.OnInsert, DbType = "Int NOT NULL IDENTITY", IsPrimaryKey = true, IsDbGenerated = true)]
         public int ID
@@ -512,14 +568,50 @@ namespace BD
             get { return _PLA_TipoPlaza.Entity; }
             set
             {
-                if (_PLA_TipoPlaza.Entity != value || !_PLA_TipoPlaza.HasLoadedOrAssignedValue)
+                PLA_TipoPlaza previousValue = _PLA_TipoPlaza.Entity;
+                if (previousValue != value || !_PLA_TipoPlaza.HasLoadedOrAssignedValue)
                 {
                     SendPropertyChanging();
+                    if (previousValue != null)
+                    {
+                        _PLA_TipoPlaza.Entity = null;
+                        previousValue.PLA_Plazas.Remove(this);
+                    }
                     _PLA_TipoPlaza.Entity = value;
-                    _IDTipoPlaza = value != null ? value.ID : default(int);
+                    if (value != null)
+                    {
+                        value.PLA_Plazas.Add(this);
+                        _IDTipoPlaza = value.ID;
+                    }
+                    else
+                    {
+                        _IDTipoPlaza = default(int);
+                    }
                     SendPropertyChanged("PLA_TipoPlaza");
                 }
             }
+        }
+
+        /// <summary>
+        /// Zonas que tienen esta plaza
+        /// </summary>
+        [Association(Name = "PLA_Plaza_PLA_Zona", Storage = "_PLA_Zonas", ThisKey = "ID", OtherKey = "IDPlaza")]
+        public EntitySet<PLA_Zona> PLA_Zonas
+        {
+            get { return _PLA_Zonas; }
+            set { _PLA_Zonas.Assign(value); }
+        }
+
+        private void attach_PLA_Zonas(PLA_Zona entity)
+        {
+            SendPropertyChanging();
+            entity.PLA_Plaza = this;
+        }
+
+        private void detach_PLA_Zonas(PLA_Zona entity)
+        {
+            SendPropertyChanging();
+            entity.PLA_Plaza = null;
         }
     }
     #endregion

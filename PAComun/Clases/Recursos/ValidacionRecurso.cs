@@ -49,7 +49,26 @@ namespace PAComun.Clases.Recursos
         /// </summary>
         public static List<string> ValidarConfiguracionTodosRecursos(List<RecursoConfiguracion> listaRecursos, FContenedorCliente contenedor)
         {
-            throw new NotImplementedException();
+            List<string> errores = new List<string>();
+            int contador = 0;
+            foreach (RecursoConfiguracion rc in listaRecursos)
+            {
+                contenedor.ActualizarProgresoAccion(100 * contador++ / listaRecursos.Count);
+                if (rc.Recurso.PLA_Zona == null)
+                {
+                    continue;
+                }
+                try
+                {
+                    // Cada recurso instalado, con su zona y su padre actuales
+                    ValidarConfiguracion(null, rc, rc.Recurso.PLA_Zona, false, rc.Recurso.IDRecursoPadreREC_Recurso, listaRecursos);
+                }
+                catch (Exception e)
+                {
+                    errores.Add(e.Message);
+                }
+            }
+            return errores;
         }
         #endregion
     }
