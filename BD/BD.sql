@@ -124,6 +124,15 @@ CREATE TABLE IF NOT EXISTS REC_TipoRecurso_TipoRecursoPadre (
     FOREIGN KEY (IDTipoRecursoPadre) REFERENCES REC_TipoRecursoPadre (IDTipoRecurso)
 );
 
+-- Tipos de zona en los que se pueden instalar los recursos de un tipo (sin filas: en cualquiera)
+CREATE TABLE IF NOT EXISTS REC_TipoRecurso_TipoZona (
+    IDTipoRecurso INT NOT NULL,
+    IDTipoZona INT NOT NULL,
+    PRIMARY KEY (IDTipoRecurso, IDTipoZona),
+    FOREIGN KEY (IDTipoRecurso) REFERENCES REC_TipoRecurso (ID),
+    FOREIGN KEY (IDTipoZona) REFERENCES PLA_TipoZona (ID) ON DELETE CASCADE
+);
+
 CREATE TABLE IF NOT EXISTS REC_TipoEstadoRecurso (
     ID INT NOT NULL PRIMARY KEY,
     Nombre VARCHAR(50) NOT NULL

@@ -293,10 +293,19 @@ namespace BD
             get { return String.IsNullOrEmpty(Descripcion) ? Nombre : Descripcion; }
         }
 
+        /// <summary>
+        /// Un recurso con incidencias no se puede eliminar: las incidencias lo referencian. Uno sin guardar siempre se puede
+        /// </summary>
         public bool SePuedeEliminar()
         {
-            // Issue de zonas
-            throw new NotImplementedException();
+            if (ID <= 0)
+            {
+                return true;
+            }
+            using (BDDataContext dc = new BDDataContext())
+            {
+                return !dc.REC_Incidencias.Any(x => x.IDRecurso == ID);
+            }
         }
 
         /// <summary>

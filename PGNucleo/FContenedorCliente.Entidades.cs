@@ -1,25 +1,45 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.Drawing;
-using Eventos;
-using PGNucleo.Clases.Areas.PGBuscador;
+using System.Linq;
+using System.Reflection;
 
 namespace PGNucleo
 {
     public partial class FContenedorCliente
     {
         #region Entidades
+        /// <summary>
+        /// El icono de la clase de entidad con la marca del tipo
+        /// </summary>
         public Image CrearIconoCompuesto(Type claseEntidad, PGTipoIcono tipo, Size tamano)
         {
-            // Issue 10: la imagen de la clase de entidad
-            throw new NotImplementedException();
+            return CrearIconoCompuesto(Entidad(claseEntidad).Icono, tipo, tamano);
         }
 
-        // Issue 10: clases de entidad y sus diálogos
+        /// <summary>
+        /// La clase de entidad (PGEntidad) con ese nombre, buscada en los ensamblados cargados (los módulos)
+        /// </summary>
         public Type ClaseDeEntidad(string nombreEntidad)
         {
-            throw new NotImplementedException();
+            foreach (Assembly ensamblado in AppDomain.CurrentDomain.GetAssemblies().Where(x => !x.IsDynamic))
+            {
+                Type[] tipos;
+                try
+                {
+                    tipos = ensamblado.GetExportedTypes();
+                }
+                catch (Exception)
+                {
+                    continue;
+                }
+                Type tipo = tipos.FirstOrDefault(t => t.Name == nombreEntidad && !t.IsAbstract && typeof(PGEntidad).IsAssignableFrom(t));
+                if (tipo != null)
+                {
+                    return tipo;
+                }
+            }
+            throw new ArgumentException("No existe la clase de entidad " + nombreEntidad, "nombreEntidad");
         }
 
         /// <summary>
@@ -28,7 +48,7 @@ namespace PGNucleo
         /// </summary>
         public object AbrirEntidadModalDesdeArbolZonas(Type claseEntidad, int idEntidad, BD.BDDataContext dc, IList listaRecursos)
         {
-            throw new NotImplementedException();
+            return Entidad(claseEntidad).AbrirModalDesdeArbolZonas(idEntidad, dc, listaRecursos);
         }
 
         /// <summary>
@@ -36,7 +56,12 @@ namespace PGNucleo
         /// </summary>
         public int? CrearEntidadModal(Type claseEntidad)
         {
-            throw new NotImplementedException();
+            return Entidad(claseEntidad).CrearModal();
+        }
+
+        private static PGEntidad Entidad(Type claseEntidad)
+        {
+            return (PGEntidad)Activator.CreateInstance(claseEntidad);
         }
         #endregion
     }

@@ -321,7 +321,7 @@ namespace Modulo_HerramientasServidor
             this._PanelRecursos.BackColor = System.Drawing.Color.Transparent;
             this._PanelRecursos.BotonBajarEnabled = false;
             this._PanelRecursos.BotonBajarVisible = false;
-            this._PanelRecursos.BotonEditarEnabled = false;
+            this._PanelRecursos.BotonEditarEnabled = true;
             this._PanelRecursos.BotonEditarVisible = true;
             this._PanelRecursos.BotonEliminarEnabled = false;
             this._PanelRecursos.BotonEliminarVisible = true;

@@ -33,7 +33,7 @@ namespace Tests
             using (BDDataContext dc = new BDDataContext())
             {
                 dc.ExecuteCommand("INSERT INTO PAC_Persona (ID, NombreCompleto) VALUES (7701, 'Ana Buscador'); INSERT INTO TRA_Trabajador (ID) VALUES (7701)");
-                dc.ExecuteCommand("INSERT INTO REC_TipoRecurso (ID, Nombre, Instalable) VALUES (7701, 'Pulsador', TRUE), (7702, 'Sensor', TRUE)");
+                dc.ExecuteCommand("INSERT INTO REC_TipoRecurso (ID, Nombre, Instalable) VALUES (7701, 'Pulsador', FALSE), (7702, 'Sensor', FALSE)");
                 dc.ExecuteCommand("INSERT INTO REC_Recurso (ID, IDTipoRecurso, IDTipoEstadoRecurso, NSerie) VALUES (7701, 7701, -1, 'PB-1')");
                 dc.ExecuteCommand("INSERT INTO REC_TipoIncidencia (ID, Nombre) VALUES (7701, 'Batería baja'), (7702, 'Sin conexión')");
                 dc.ExecuteCommand("INSERT INTO REC_Incidencia (ID, FechaInicio, FechaUltimoMensaje, Contador, IDTrabajadorFinalizador, FechaFinalizacion, Observaciones, IDRecurso, IDTipoIncidencia) VALUES " +

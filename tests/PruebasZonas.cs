@@ -44,7 +44,7 @@ namespace Tests
             return Utilidades.Abrir<FConfiguracionZonas>(4003, contenedor);
         }
 
-        static T Leer<T>(Func<BDDataContext, T> consulta)
+        internal static T Leer<T>(Func<BDDataContext, T> consulta)
         {
             using (BDDataContext dc = new BDDataContext()) return consulta(dc);
         }
@@ -63,20 +63,20 @@ namespace Tests
             return imagen;
         }
 
-        static int Tipo(string nombre, bool plaza = false, int? color = null)
+        internal static int Tipo(string nombre, bool plaza = false, int? color = null)
         {
             using (BDDataContext dc = new BDDataContext())
                 return Guardado(new PLA_TipoZona { Nombre = nombre, TienePlano = true, TienePosicionEnPlano = true, Color = color, PAC_Imagen = Imagen(), PLA_TipoPlaza = plaza ? new PLA_TipoPlaza { Nombre = nombre, IDServicioPlaza = -1 } : null }, dc).ID;
         }
 
-        static int Zona(string nombre, int idTipo, int idPadre = 1, int posicion = 1, PAC_Imagen plano = null)
+        internal static int Zona(string nombre, int idTipo, int idPadre = 1, int posicion = 1, PAC_Imagen plano = null)
         {
             using (BDDataContext dc = new BDDataContext())
                 return Guardado(new PLA_Zona { Nombre = nombre, IDTipoZona = idTipo, IDPadre = idPadre, Posicion = posicion, PAC_Imagen = plano }, dc).ID;
         }
 
         /// <summary>Tipo de recurso instalable con imagen; con padre, sus recursos se asocian a uno de ese tipo</summary>
-        static void TipoRecurso(int id, int? padre = null)
+        internal static void TipoRecurso(int id, int? padre = null)
         {
             using (BDDataContext dc = new BDDataContext())
             {
@@ -94,12 +94,12 @@ namespace Tests
                 return Guardado(new REC_Recurso { IDTipoRecurso = idTipo, IDTipoEstadoRecurso = -1, IDZona = idZona, NSerie = "S-1" }, dc).ID;
         }
 
-        static T Control<T>(Control padre, string nombre) where T : Control
+        internal static T Control<T>(Control padre, string nombre) where T : Control
         {
             return (T)padre.Controls.Find(nombre, true).Single();
         }
 
-        static void Boton(Control v, string panel, string boton)
+        internal static void Boton(Control v, string panel, string boton)
         {
             ((ToolStripButton)Control<PGControlPanelGestion>(v, panel).Controls.OfType<ToolStrip>().Single().Items[boton]).PerformClick();
         }
@@ -109,7 +109,7 @@ namespace Tests
             return nodos.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Todos(n.Nodes)));
         }
 
-        static TreeNode Nodo(Control v, int id)
+        internal static TreeNode Nodo(Control v, int id)
         {
             return Todos(Control<TreeView>(v, "_Arbol").Nodes).Single(n => ((PLA_Zona)n.Tag).ID == id);
         }
@@ -118,19 +118,19 @@ namespace Tests
 
         static GestorClase Campos(Control v) { return Control<GestorClase>(v, "_GCZona"); }
 
-        static PLA_Zona Seleccionar(Control v, int id)
+        internal static PLA_Zona Seleccionar(Control v, int id)
         {
             Arbol(v).NodoSeleccionado = Nodo(v, id);
             return (PLA_Zona)Arbol(v).NodoSeleccionado.Tag;
         }
 
-        static void Invocar(object objeto, string metodo, params object[] argumentos)
+        internal static void Invocar(object objeto, string metodo, params object[] argumentos)
         {
             objeto.GetType().GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(objeto, argumentos);
         }
 
         /// <summary>Pulsa la opción del menú contextual del árbol</summary>
-        static void Menu(Control v, string opcion) { Invocar(v, opcion, null, EventArgs.Empty); }
+        internal static void Menu(Control v, string opcion) { Invocar(v, opcion, null, EventArgs.Empty); }
 
         /// <summary>Selecciona la fila del tipo y pulsa el botón del panel de tipos</summary>
         static void BotonTipo(Control v, int idTipo, string boton)
@@ -163,7 +163,7 @@ namespace Tests
             Menu(v, "ItemNuevoPlano_Click");
         }
 
-        static string[] Errores(Control v)
+        internal static string[] Errores(Control v)
         {
             return Control<ListBox>(v, "_ListaErrores").Items.Cast<string>().ToArray();
         }

@@ -730,4 +730,30 @@ namespace BD
         }
     }
     #endregion
+
+    #region REC_TipoRecurso_TipoZona
+    /// <summary>
+    /// Los recursos del tipo IDTipoRecurso solo se instalan en zonas de los tipos que tengan aquí; sin filas, en cualquiera
+    /// </summary>
+    [Table(Name = "REC_TipoRecurso_TipoZona")]
+    public partial class REC_TipoRecurso_TipoZona : EntidadBD
+    {
+        private int _IDTipoRecurso;
+        private int _IDTipoZona;
+
+        [Column(Storage = "_IDTipoRecurso", DbType = "Int NOT NULL", IsPrimaryKey = true)]
+        public int IDTipoRecurso
+        {
+            get { return _IDTipoRecurso; }
+            set { Asignar(ref _IDTipoRecurso, value, "IDTipoRecurso"); }
+        }
+
+        [Column(Storage = "_IDTipoZona", DbType = "Int NOT NULL", IsPrimaryKey = true)]
+        public int IDTipoZona
+        {
+            get { return _IDTipoZona; }
+            set { Asignar(ref _IDTipoZona, value, "IDTipoZona"); }
+        }
+    }
+    #endregion
 }

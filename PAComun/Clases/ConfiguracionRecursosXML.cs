@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
 using BD;
 using PGNucleo;
 
@@ -15,14 +17,33 @@ namespace PAComun.Clases
         /// </summary>
         public class ConfiguracionRecursoXML : PGObjetoSerializableXML
         {
+            /// <summary>
+            /// ID del recurso al que pertenece la configuración
+            /// </summary>
+            [Browsable(false)]
             public int IdRecurso { get; set; }
 
             /// <summary>
-            /// Tras guardar una copia de zona, cambia las referencias a recursos originales por sus copias (copia → original)
+            /// IDs de los recursos a los que se refiere la configuración
+            /// </summary>
+            [Browsable(false)]
+            public List<int> IDsRecursos { get; set; } = new List<int>();
+
+            /// <summary>
+            /// Tras guardar una copia de zona, cambia las referencias a recursos originales por sus copias (copia → original).
+            /// Las referencias a recursos que no se copiaron se quedan como estaban
             /// </summary>
             public virtual void PostProcesarRecursosCopiados(Dictionary<REC_Recurso, REC_Recurso> copiaAOriginal)
             {
-                throw new NotImplementedException();
+                for (int i = 0; i < IDsRecursos.Count; i++)
+                {
+                    int idOriginal = IDsRecursos[i];
+                    REC_Recurso copia = copiaAOriginal.Where(x => x.Value.ID == idOriginal).Select(x => x.Key).FirstOrDefault();
+                    if (copia != null)
+                    {
+                        IDsRecursos[i] = copia.ID;
+                    }
+                }
             }
         }
 
