@@ -42,6 +42,14 @@ namespace Arranque
         }
 
         /// <summary>
+        /// El contenedor que el anfitrión da a las ventanas tras conceder la licencia: la sesión del usuario y el servidor de aplicaciones.
+        /// </summary>
+        public FContenedorCliente CrearContenedor(PGSesion sesion)
+        {
+            return new FContenedorCliente { Sesion = sesion, Servidor = new Servidor.ServidorAplicaciones() };
+        }
+
+        /// <summary>
         /// Abre la ventana de un apartado, como hace el anfitrión tras conceder la licencia, enlazada al contenedor.
         /// </summary>
         public PGVentana AbrirApartado(int idApartado, FContenedorCliente contenedor)

@@ -23,7 +23,7 @@ namespace Tests
                 sesion.Apartados.Add(apartado);
                 sesion.PermisoApartado[apartado] = new PGPermisoApartado { Eliminar = permisoEliminar };
             }
-            return new FContenedorCliente { Sesion = sesion, Servidor = new Servidor.ServidorAplicaciones() };
+            return anfitrion.CrearContenedor(sesion);
         }
 
         /// <summary>Abre la ventana del apartado; la prueba la cierra con using.</summary>
