@@ -62,8 +62,7 @@ namespace Tests
         static void Listado(Action<Form> accion)
         {
             Insertar();
-            Anfitrion anfitrion = new Anfitrion();
-            anfitrion.CargarModulos(AppDomain.CurrentDomain.BaseDirectory);
+            Anfitrion anfitrion = Utilidades.Anfitrion;
             ConVisor(() => anfitrion.EjecutarAccion(anfitrion.Acciones.Single(a => a.IDApartado == 4002), Utilidades.CrearContenedor(), null), accion);
         }
 

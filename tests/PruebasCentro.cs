@@ -25,13 +25,6 @@ namespace Tests
     [Collection("BD")]
     public class PruebasCentro
     {
-        class ServidorPrueba : PGIServidor
-        {
-            public readonly List<PGEvento> Eventos = new List<PGEvento>();
-            public void EnviarEvento(FContenedorCliente cliente, PGEvento evento) { Eventos.Add(evento); }
-            public void EnviarEmail(string asunto, string cuerpo) { }
-        }
-
         readonly ServidorPrueba _Servidor = new ServidorPrueba();
 
         #region Utilidades

@@ -25,13 +25,6 @@ namespace Tests
     [Collection("BD")]
     public class PruebasZonas
     {
-        class ServidorPrueba : PGIServidor
-        {
-            public readonly List<PGEvento> Eventos = new List<PGEvento>();
-            public void EnviarEvento(FContenedorCliente cliente, PGEvento evento) { Eventos.Add(evento); }
-            public void EnviarEmail(string asunto, string cuerpo) { }
-        }
-
         readonly ServidorPrueba _Servidor = new ServidorPrueba();
         readonly string _S = " " + Guid.NewGuid().ToString("N").Substring(0, 6);
         string _Texto;

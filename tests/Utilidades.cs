@@ -3,35 +3,52 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Arranque;
+using Eventos;
 using PGNucleo;
 
 namespace Tests
 {
+    /// <summary>
+    /// Servidor que solo anota los eventos que le envía el contenedor
+    /// </summary>
+    class ServidorPrueba : PGIServidor
+    {
+        public readonly List<PGEvento> Eventos = new List<PGEvento>();
+        public void EnviarEvento(FContenedorCliente cliente, PGEvento evento) { Eventos.Add(evento); }
+        public void EnviarEmail(string asunto, string cuerpo) { }
+    }
+
     /// <summary>
     /// Lo que las pruebas hacen como el anfitrión (abrir el apartado tras la licencia, con su contenedor y sesión)
     /// y como el usuario (contestar las ventanas modales).
     /// </summary>
     static class Utilidades
     {
-        public static FContenedorCliente CrearContenedor(int idUsuario = 1, bool permisoEliminar = true)
+        /// <summary>El anfitrión con los módulos cargados, uno para todas las pruebas</summary>
+        public static readonly Anfitrion Anfitrion = CargarAnfitrion();
+
+        static Anfitrion CargarAnfitrion()
         {
             Anfitrion anfitrion = new Anfitrion();
             anfitrion.CargarModulos(AppDomain.CurrentDomain.BaseDirectory);
+            return anfitrion;
+        }
+
+        public static FContenedorCliente CrearContenedor(int idUsuario = 1, bool permisoEliminar = true)
+        {
             PGSesion sesion = new PGSesion { IDUsuario = idUsuario };
-            foreach (PGApartado apartado in anfitrion.Modulos.SelectMany(m => m.Apartados))
+            foreach (PGApartado apartado in Anfitrion.Modulos.SelectMany(m => m.Apartados))
             {
                 sesion.Apartados.Add(apartado);
                 sesion.PermisoApartado[apartado] = new PGPermisoApartado { Eliminar = permisoEliminar };
             }
-            return anfitrion.CrearContenedor(sesion);
+            return Anfitrion.CrearContenedor(sesion);
         }
 
         /// <summary>Abre la ventana del apartado; la prueba la cierra con using.</summary>
         public static T Abrir<T>(int idApartado, FContenedorCliente contenedor) where T : PGVentana
         {
-            Anfitrion anfitrion = new Anfitrion();
-            anfitrion.CargarModulos(AppDomain.CurrentDomain.BaseDirectory);
-            T ventana = (T)anfitrion.AbrirApartado(idApartado, contenedor);
+            T ventana = (T)Anfitrion.AbrirApartado(idApartado, contenedor);
             Application.DoEvents();
             return ventana;
         }
