@@ -245,6 +245,7 @@ namespace BD
         private EntityRef<PAC_Imagen> _PAC_Imagen;
         private EntityRef<REC_TipoRecursoPadre> _REC_TipoRecursoPadre;
         private EntitySet<REC_TipoRecurso_TipoRecursoPadre> _REC_TipoRecurso_TipoRecursoPadres;
+        private EntitySet<REC_TipoRecurso_TipoZona> _REC_TipoRecurso_TipoZonas = new EntitySet<REC_TipoRecurso_TipoZona>();
 
         public REC_TipoRecurso()
         {
@@ -334,6 +335,16 @@ namespace BD
                     SendPropertyChanged("REC_TipoRecursoPadre");
                 }
             }
+        }
+
+        /// <summary>
+        /// Tipos de zona en los que se pueden instalar los recursos de este tipo; sin ninguno, en cualquiera
+        /// </summary>
+        [Association(Name = "REC_TipoRecurso_REC_TipoRecurso_TipoZona", Storage = "_REC_TipoRecurso_TipoZonas", ThisKey = "ID", OtherKey = "IDTipoRecurso")]
+        public EntitySet<REC_TipoRecurso_TipoZona> REC_TipoRecurso_TipoZonas
+        {
+            get { return _REC_TipoRecurso_TipoZonas; }
+            set { _REC_TipoRecurso_TipoZonas.Assign(value); }
         }
 
         /// <summary>

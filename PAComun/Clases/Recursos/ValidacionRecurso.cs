@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.Linq;
 using System.Linq;
 using BD;
 using PGNucleo;
@@ -79,12 +80,8 @@ namespace PAComun.Clases.Recursos
         /// </summary>
         public static bool ValidarRestriccionInstalacionEnZona(REC_Recurso recurso, int idTipoZona)
         {
-            int idTipoRecurso = recurso.IDTipoRecurso;
-            using (BDDataContext dc = new BDDataContext())
-            {
-                List<int> permitidos = dc.GetTable<REC_TipoRecurso_TipoZona>().Where(x => x.IDTipoRecurso == idTipoRecurso).Select(x => x.IDTipoZona).ToList();
-                return permitidos.Count == 0 || permitidos.Contains(idTipoZona);
-            }
+            EntitySet<REC_TipoRecurso_TipoZona> permitidos = recurso.REC_TipoRecurso.REC_TipoRecurso_TipoZonas;
+            return permitidos.Count == 0 || permitidos.Any(x => x.IDTipoZona == idTipoZona);
         }
 
         /// <summary>
