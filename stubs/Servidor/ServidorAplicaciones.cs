@@ -118,7 +118,7 @@ namespace Servidor
             foreach (Servicio servicio in _Servicios.Where(s => s.EstadoFinal.HasValue))
             {
                 if (servicio.Estado == Estado.Reiniciando)
-                    servicio.Configuracion = ConfiguracionFichero(servicio.ID);
+                    servicio.Configuracion = ConfiguracionesFichero()[servicio.ID];
                 servicio.Estado = servicio.EstadoFinal.Value;
                 servicio.EstadoFinal = null;
                 Registrar(servicio.Nombre + ": " + servicio.Estado);
@@ -127,6 +127,7 @@ namespace Servidor
 
         private PGEvento_InformacionServicios Informe()
         {
+            Dictionary<int, string> configuraciones = ConfiguracionesFichero();
             return new PGEvento_InformacionServicios
             {
                 InfoServicios = _Servicios.Select(s => new PGInfoServicio
@@ -134,7 +135,7 @@ namespace Servidor
                     IDServicio = s.ID,
                     Nombre = s.Nombre,
                     Estado = s.Estado,
-                    ConfiguracionModificada = ConfiguracionFichero(s.ID) != s.Configuracion
+                    ConfiguracionModificada = configuraciones[s.ID] != s.Configuracion
                 }).ToList()
             };
         }
@@ -144,9 +145,12 @@ namespace Servidor
             return XDocument.Load(_FicheroServicios).Root.Elements("Servicio");
         }
 
-        private string ConfiguracionFichero(int idServicio)
+        /// <summary>
+        /// La configuración de cada servicio en el fichero, por su ID
+        /// </summary>
+        private Dictionary<int, string> ConfiguracionesFichero()
         {
-            return (string)ServiciosFichero().First(s => (int)s.Attribute("ID") == idServicio).Attribute("Configuracion");
+            return ServiciosFichero().ToDictionary(s => (int)s.Attribute("ID"), s => (string)s.Attribute("Configuracion"));
         }
 
         private void Difundir(PGEvento evento)
