@@ -63,9 +63,15 @@ namespace PAComun
             return LeerXML(recurso.Configuracion) as ConfiguracionRecursosXML.ConfiguracionRecursoXML;
         }
 
+        /// <summary>
+        /// Escribe la configuración en el recurso; la supuesta a un recurso sin configuración lo deja como estaba
+        /// </summary>
         public static void EscribirConfiguracion(this REC_Recurso recurso, ConfiguracionRecursosXML.ConfiguracionRecursoXML conf)
         {
-            recurso.Configuracion = EscribirXML(conf);
+            if (conf == null || !conf.Supuesta)
+            {
+                recurso.Configuracion = EscribirXML(conf);
+            }
         }
 
         /// <summary>

@@ -39,7 +39,7 @@ namespace PGNucleo
 
         public PGControlPanelGestion()
         {
-            _Barra = new ToolStrip { Name = "_Barra", Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden, ShowItemToolTips = true, CanOverflow = false };
+            _Barra = new ToolStrip { Name = "_Barra", Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden, ShowItemToolTips = true };
             _LTitulo = new ToolStripLabel { Name = "_LTitulo", Visible = false };
             _LTitulo.Font = new Font(_Barra.Font, FontStyle.Bold);
             _Barra.Items.Add(_LTitulo);

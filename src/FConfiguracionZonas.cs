@@ -861,8 +861,9 @@ namespace Modulo_HerramientasServidor
                 {
                     if (!PGMessageBox.Preguntar(Properties.Resources.FConfiguracionZonas_ElNuevoTipoDeZonaNoPermiteAsignarAreasEnElPlanoDeseaContinuar, Properties.Resources.FConfiguracionZonas_GestionDeZonas))
                     {
-                        // Declining leaves the entity unchanged, although the combo still shows
-                        // the new type until the fields are written again.
+                        // Declining leaves the entity unchanged and sets the combo back to the
+                        // current type.
+                        campo.Valor = zona.PLA_TipoZona.ID;
                         return;
                     }
                 }
@@ -871,6 +872,7 @@ namespace Modulo_HerramientasServidor
                 {
                     if (!PGMessageBox.Preguntar(Properties.Resources.FConfiguracionZonas_ElNuevoTipoDeZonaNoPermiteAsignarPlanosDeseaContinuar, Properties.Resources.FConfiguracionZonas_GestionDeZonas))
                     {
+                        campo.Valor = zona.PLA_TipoZona.ID;
                         return;
                     }
                 }

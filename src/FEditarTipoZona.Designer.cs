@@ -76,7 +76,6 @@ namespace Modulo_HerramientasServidor
             campoTexto1.EnOrigenDatos = true;
             resources.ApplyResources(campoTexto1, "campoTexto1");
             campoTexto1.Nombre = "Nombre";
-            campoTexto1.Obligatorio = true;
             campoTexto1.SeparacionVertical = 3;
             campoTexto1.Tag = null;
             campoTexto1.Tamano = 50;

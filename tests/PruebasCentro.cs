@@ -144,12 +144,18 @@ namespace Tests
                 Utilidades.Responder("PGDialogoModal", d => { anotar(d); Rellenar("700", "Ana")(d); });
                 Utilidades.Responder("PGDialogoModal", d => { anotar(d); Utilidades.Pulsar("_BCancelar")(d); });
                 Pulsar(f, "_BNuevo");
+                // Una edición rechazada y cancelada no cambia la entrada
+                Utilidades.Responder("PGDialogoModal", Rellenar("600", "Luis"));
+                Utilidades.Responder("PGDialogoModal", d => { anotar(d); Utilidades.Pulsar("_BCancelar")(d); });
+                Pulsar(f, "_BEditar", 0);
                 Utilidades.SinRespuestasPendientes();
 
                 string tel = "Ya existe una entrada en la agenda con ese teléfono", nom = "Ya existe una entrada en la agenda con ese nombre";
-                Assert.Equal(new[] { tel + "|", "|" + nom, tel + "|" + nom }, errores);
+                Assert.Equal(new[] { tel + "|", "|" + nom, tel + "|" + nom, "|" + nom }, errores);
                 Assert.Equal(2, Filas(f).Length);
                 Assert.False(f.HayDatosModificados());
+                f.OnBotonGuardar();
+                Assert.Equal(new[] { "600:Ana", "700:Luis" }, EnBD());
             }
         }
 

@@ -183,9 +183,11 @@ namespace Tests
             {
                 Seleccionar(v, zona);
                 Fila(v, recurso);
-                Utilidades.Responder("PGDialogoModal", Ficha(gc => gc["Descripcion"].Valor = "Nueva"));
-                Boton(v, "_PanelRecursos", "_BEditar");
+                // Cancelar deja el recurso como se cargó, también sin configuración
                 Utilidades.Responder("PGDialogoModal", Ficha(gc => gc["Descripcion"].Valor = "Otra", "_BCancelar"));
+                Boton(v, "_PanelRecursos", "_BEditar");
+                Assert.False(v.HayDatosModificados());
+                Utilidades.Responder("PGDialogoModal", Ficha(gc => gc["Descripcion"].Valor = "Nueva"));
                 Boton(v, "_PanelRecursos", "_BEditar");
                 Utilidades.SinRespuestasPendientes();
                 v.OnBotonGuardar();

@@ -94,7 +94,11 @@ namespace Tests
 
         internal static void Boton(Control v, string panel, string boton)
         {
-            ((ToolStripButton)Control<PGControlPanelGestion>(v, panel).Controls.OfType<ToolStrip>().Single().Items[boton]).PerformClick();
+            ToolStrip barra = Control<PGControlPanelGestion>(v, panel).Controls.OfType<ToolStrip>().Single();
+            ToolStripItem item = barra.Items[boton];
+            // El usuario tiene que poder llegar al botón: en la barra o en su desbordamiento
+            Assert.True(item.Placement == ToolStripItemPlacement.Main || item.Placement == ToolStripItemPlacement.Overflow && barra.OverflowButton.Visible, boton + " no se alcanza");
+            item.PerformClick();
         }
 
         static IEnumerable<TreeNode> Todos(TreeNodeCollection nodos)
@@ -168,7 +172,7 @@ namespace Tests
         #endregion
 
         [Fact]
-        public void CargaYTipoNuevo_ExigeNombreEImagenYCreaSuTipoDePlaza()
+        public void CargaYTipoNuevo_ExigeImagenYCreaSuTipoDePlaza()
         {
             string nombre = "Habitación" + _S;
             using (FConfiguracionZonas v = Abrir())
@@ -179,8 +183,6 @@ namespace Tests
                 Assert.Equal("Centro", Arbol(v).NodoRaiz.Text);
                 Assert.Equal(String.Format("Cargando árbol de zonas ({0} elementos a cargar)", Leer(dc => dc.PLA_Zonas.Count() + dc.REC_Recursos.Count(r => r.IDZona != null))), Control<Label>(v.ContenedorCliente, "_LProgreso").Text);
 
-                // Sin nombre el diálogo no se cierra
-                Utilidades.Responder("PGDialogoModal", Utilidades.Pulsar("_BAceptar"));
                 Utilidades.Responder("PGDialogoModal", DialogoTipo(gc => { gc["Nombre"].Valor = nombre; gc["TienePlaza"].Valor = true; }));
                 Boton(v, "_PanelTiposZona", "_BNuevo");
                 Utilidades.SinRespuestasPendientes();
@@ -395,7 +397,8 @@ namespace Tests
         {
             int tipo = Tipo("Tipo" + _S);
             int planta = Zona("Planta" + _S, tipo, Zona("Padre" + _S, tipo), plano: Imagen(400, 200));
-            int sala = Zona("Sala" + _S, tipo, planta);
+            int sala = Zona("Sala" + _S, tipo, planta), sinAreas = Tipo("Sin áreas" + _S);
+            Leer(dc => dc.ExecuteCommand("UPDATE PLA_TipoZona SET TienePosicionEnPlano = 0 WHERE ID = {0}", sinAreas));
             using (FConfiguracionZonas v = Abrir())
             {
                 SCNControlEscena escena = Control<PAVisorPlano>(v, "_VisorPlanos").ControlEscena;
@@ -403,6 +406,10 @@ namespace Tests
                 Menu(v, "ItemNuevaZonaPlano_Click");
                 RectangleF area = zona.LeerConfiguracion().Area;
                 Assert.Equal(new RectangleF(400 / 3f, 200 / 3f, 400 / 3f, 200 / 3f), area);
+                // Rehusar un tipo sin áreas deja la zona y su campo en el tipo que tenía
+                Utilidades.Responder("PGMessageBox", Utilidades.Pulsar("_BNo"));
+                Campos(v)["IDTipoZona"].Valor = sinAreas;
+                Assert.Equal(tipo, Campos(v)["IDTipoZona"].Valor);
 
                 // Pulsar el área la selecciona en el árbol; arrastrarla la mueve
                 Seleccionar(v, planta);

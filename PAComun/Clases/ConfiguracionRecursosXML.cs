@@ -30,6 +30,11 @@ namespace PAComun.Clases
             public List<int> IDsRecursos { get; set; } = new List<int>();
 
             /// <summary>
+            /// La que se supone a un recurso sin configuración (ValidacionRecurso.RecursoConfiguracion): escribirla no le da ninguna
+            /// </summary>
+            internal bool Supuesta;
+
+            /// <summary>
             /// Tras guardar una copia de zona, cambia las referencias a recursos originales por sus copias (copia → original).
             /// Las referencias a recursos que no se copiaron se quedan como estaban
             /// </summary>

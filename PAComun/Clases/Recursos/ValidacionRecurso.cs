@@ -18,12 +18,12 @@ namespace PAComun.Clases.Recursos
         public class RecursoConfiguracion
         {
             /// <summary>
-            /// Toma la configuración guardada en el recurso; si no tiene, una configuración base vacía
+            /// Toma la configuración guardada en el recurso; si no tiene, se le supone una configuración base vacía
             /// </summary>
             public RecursoConfiguracion(REC_Recurso recurso)
             {
                 Recurso = recurso;
-                Configuracion = recurso.LeerConfiguracion() ?? new ConfiguracionRecursosXML.ConfiguracionRecursoXML { IdRecurso = recurso.ID };
+                Configuracion = recurso.LeerConfiguracion() ?? new ConfiguracionRecursosXML.ConfiguracionRecursoXML { IdRecurso = recurso.ID, Supuesta = true };
             }
 
             public REC_Recurso Recurso { get; private set; }

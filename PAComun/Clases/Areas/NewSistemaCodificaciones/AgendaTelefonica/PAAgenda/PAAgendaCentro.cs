@@ -23,9 +23,12 @@ namespace PAComun.Clases.Areas.NewSistemaCodificaciones.AgendaTelefonica.PAAgend
         }
 
         #region Propiedades
+        /// <summary>
+        /// Copias de los teléfonos de la agenda: los de la agenda solo cambian con ActualizarTelefonoEnAgenda
+        /// </summary>
         public IEnumerable<PATelefonoAgenda> ListaTelefonos
         {
-            get { return _Telefonos; }
+            get { return _Telefonos.Select(t => new PATelefonoAgendaCentro(t.Telefono, t.Nombre) { ID = t.ID, Visible = t.Visible, Favorito = t.Favorito, Alias = t.Alias }).ToList(); }
         }
 
         /// <summary>
@@ -74,9 +77,12 @@ namespace PAComun.Clases.Areas.NewSistemaCodificaciones.AgendaTelefonica.PAAgend
             AgendaModificada = true;
         }
 
+        /// <summary>
+        /// Elimina el teléfono; uno ya guardado se busca por su ID
+        /// </summary>
         public void EliminarTelefonoDeAgenda(PATelefonoAgenda telefono)
         {
-            _Telefonos.Remove(telefono);
+            _Telefonos.Remove(telefono.ID == 0 ? telefono : _Telefonos.Single(t => t.ID == telefono.ID));
             AgendaModificada = true;
         }
 
