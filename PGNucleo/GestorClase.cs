@@ -357,8 +357,6 @@ namespace PGNucleo
                 if (error != null || valor == null) return error;
                 if (valor is string) return "El valor no es un número";
                 decimal numero = Convert.ToDecimal(valor);
-                if (Minimo.HasValue && numero < Minimo.Value) return "El valor mínimo es " + Minimo.Value;
-                if (Maximo.HasValue && numero > Maximo.Value) return "El valor máximo es " + Maximo.Value;
                 return null;
             }
         }
@@ -763,7 +761,7 @@ namespace PGNucleo
         #region Configuracion
         /// <summary>
         /// Genera un campo por propiedad pública de la clase del origen de datos (respetando los atributos
-        /// Browsable, DisplayName, Description y ReadOnly) y escribe en ellos el objeto.
+        /// Browsable, DisplayName y Description) y escribe en ellos el objeto.
         /// </summary>
         public void RegenerarConfiguracionDefecto()
         {
@@ -798,7 +796,6 @@ namespace PGNucleo
                     if (!(propiedad.GetCustomAttribute<BrowsableAttribute>()?.Browsable ?? true)) continue;
                     campo.Etiqueta = propiedad.GetCustomAttribute<DisplayNameAttribute>()?.DisplayName ?? propiedad.Name;
                     campo.TextoAyuda = propiedad.GetCustomAttribute<DescriptionAttribute>()?.Description;
-                    campo.SoloLectura |= propiedad.GetCustomAttribute<ReadOnlyAttribute>()?.IsReadOnly ?? false;
                 }
                 Configuracion.Add(campo);
             }
@@ -812,13 +809,6 @@ namespace PGNucleo
             Type t = Nullable.GetUnderlyingType(tipo) ?? tipo;
             if (t == typeof(string)) return new CampoTexto();
             if (t == typeof(bool)) return new CampoCheck();
-            if (t == typeof(Color)) return new CampoColor();
-            if (t.IsEnum)
-            {
-                CampoCombo combo = new CampoCombo();
-                combo.SetDataSource(Enum.GetValues(t).Cast<object>().Select(v => new ParCombo(v.ToString(), v)).ToList(), "Texto", "Valor");
-                return combo;
-            }
             if (t == typeof(int) || t == typeof(long) || t == typeof(short) || t == typeof(byte) || t == typeof(decimal) || t == typeof(double) || t == typeof(float))
             {
                 return new CampoNumero();

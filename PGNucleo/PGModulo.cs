@@ -23,7 +23,6 @@ namespace PGNucleo
 
         // Lectura para el cliente
         public List<PGApartado> Apartados => ListaApartados;
-        public List<PGVistaInforme> VistasInforme => ListaVistasInforme;
         #endregion
     }
 }

@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.Text;
 
 namespace PGNucleo
 {
@@ -11,11 +9,10 @@ namespace PGNucleo
     public class PGTextoCompuesto
     {
         /// <summary>
-        /// Una línea del texto; Icono es la clave de un icono opcional.
+        /// Una línea del texto
         /// </summary>
         public class Apartado
         {
-            public string Icono { get; set; }
             public string Etiqueta { get; set; }
             public string Valor { get; set; }
         }
@@ -44,23 +41,9 @@ namespace PGNucleo
         #region Metodos
         public void AñadirApartado(string icono, string etiqueta, string valor)
         {
-            Apartados.Add(new Apartado { Icono = icono, Etiqueta = etiqueta, Valor = valor });
+            Apartados.Add(new Apartado { Etiqueta = etiqueta, Valor = valor });
         }
 
-        /// <summary>
-        /// Texto plano: título, descripción y una línea por apartado.
-        /// </summary>
-        public override string ToString()
-        {
-            StringBuilder texto = new StringBuilder();
-            if (!String.IsNullOrEmpty(Titulo)) texto.AppendLine(Titulo);
-            if (!String.IsNullOrEmpty(Descripcion)) texto.AppendLine(Descripcion);
-            foreach (Apartado apartado in Apartados)
-            {
-                texto.AppendLine(String.IsNullOrEmpty(apartado.Etiqueta) ? apartado.Valor : apartado.Etiqueta + ": " + apartado.Valor);
-            }
-            return texto.ToString().TrimEnd();
-        }
         #endregion
     }
 }

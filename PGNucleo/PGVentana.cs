@@ -64,24 +64,14 @@ namespace PGNucleo
         /// <summary>
         /// Ayuda emergente de la ventana con un título por control (SetTitulo).
         /// </summary>
-        [ProvideProperty("Titulo", typeof(Control))]
         public class PGToolTip : ToolTip
         {
-            private readonly Dictionary<Control, string> _Titulos = new Dictionary<Control, string>();
-
             public PGToolTip(IContainer contenedor) : base(contenedor)
             {
             }
 
-            public string GetTitulo(Control control)
-            {
-                string titulo;
-                return _Titulos.TryGetValue(control, out titulo) ? titulo : null;
-            }
-
             public void SetTitulo(Control control, string titulo)
             {
-                _Titulos[control] = titulo;
                 SetToolTip(control, titulo);
             }
         }

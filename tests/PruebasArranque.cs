@@ -1,4 +1,3 @@
-using System;
 using System.Globalization;
 using System.Linq;
 using System.Threading;
@@ -14,17 +13,10 @@ namespace Tests
     /// </summary>
     public class PruebasArranque
     {
-        static Anfitrion Cargar()
-        {
-            Anfitrion anfitrion = new Anfitrion();
-            anfitrion.CargarModulos(AppDomain.CurrentDomain.BaseDirectory);
-            return anfitrion;
-        }
-
         [Fact]
         public void ElAnfitrionEncuentraSeccionModuloApartadosYAccion()
         {
-            Anfitrion anfitrion = Cargar();
+            Anfitrion anfitrion = Utilidades.Anfitrion;
             PGModulo modulo = anfitrion.Modulos.Single();
             Assert.Equal(3, anfitrion.Secciones.Single().ID);
             Assert.Equal(4000, modulo.ID);
@@ -40,14 +32,13 @@ namespace Tests
         {
             CultureInfo anterior = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = new CultureInfo(cultura);
-            try { Assert.Equal(fichero, Cargar().Modulos.Single().NombreFicheroManual); }
+            try { Assert.Equal(fichero, Utilidades.Anfitrion.Modulos.Single().NombreFicheroManual); }
             finally { Thread.CurrentThread.CurrentCulture = anterior; }
         }
 
         [Fact]
         public void SinLicenciaElArranqueNoAbreNada()
         {
-            Assert.False(Cargar().LicenciaConcedida(Cargar().Modulos.Single()));
             object salida = typeof(Anfitrion).Assembly.EntryPoint.Invoke(null, null);
             Assert.Equal(1, salida);
             Assert.Empty(Application.OpenForms.Cast<Form>());

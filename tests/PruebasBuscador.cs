@@ -13,6 +13,7 @@ using BD;
 using Modulo_GestionRecursos;
 using PGNucleo;
 using Xunit;
+using static Tests.Utilidades;
 
 namespace Tests
 {
@@ -32,14 +33,14 @@ namespace Tests
             _Insertadas = true;
             using (BDDataContext dc = new BDDataContext())
             {
-                dc.ExecuteCommand("INSERT INTO PAC_Persona (ID, NombreCompleto) VALUES (7701, 'Ana Buscador'); INSERT INTO TRA_Trabajador (ID) VALUES (7701)");
-                dc.ExecuteCommand("INSERT INTO REC_TipoRecurso (ID, Nombre, Instalable) VALUES (7701, 'Pulsador', FALSE), (7702, 'Sensor', FALSE)");
-                dc.ExecuteCommand("INSERT INTO REC_Recurso (ID, IDTipoRecurso, IDTipoEstadoRecurso, NSerie) VALUES (7701, 7701, -1, 'PB-1')");
-                dc.ExecuteCommand("INSERT INTO REC_TipoIncidencia (ID, Nombre) VALUES (7701, 'Batería baja'), (7702, 'Sin conexión')");
-                dc.ExecuteCommand("INSERT INTO REC_Incidencia (ID, FechaInicio, FechaUltimoMensaje, Contador, IDTrabajadorFinalizador, FechaFinalizacion, Observaciones, IDRecurso, IDTipoIncidencia) VALUES " +
-                    "(7701, '1999-01-10 08:00', '1999-01-11', 2, 7701, '1999-01-12', 'revisada', 7701, 7701), " +
-                    "(7702, '1999-03-05 10:30', NULL, 1, NULL, NULL, 'pendiente', NULL, 7702), " +
-                    "(7703, '1999-02-20 09:00', '1999-02-21', 3, NULL, NULL, NULL, 7701, 7702)");
+                dc.ExecuteCommand("INSERT INTO PAC_Persona (ID, NombreCompleto) VALUES ({0}, {1}); INSERT INTO TRA_Trabajador (ID) VALUES ({0})", 7701, "Ana Buscador");
+                dc.ExecuteCommand("INSERT INTO REC_TipoRecurso (ID, Nombre, Instalable) VALUES ({0}, {1}, {4}), ({2}, {3}, {4})", 7701, "Pulsador", 7702, "Sensor", false);
+                dc.ExecuteCommand("INSERT INTO REC_Recurso (ID, IDTipoRecurso, IDTipoEstadoRecurso, NSerie) VALUES ({0}, {0}, {1}, {2})", 7701, -1, "PB-1");
+                dc.ExecuteCommand("INSERT INTO REC_TipoIncidencia (ID, Nombre) VALUES ({0}, {1}), ({2}, {3})", 7701, "Batería baja", 7702, "Sin conexión");
+                dc.ExecuteCommand("INSERT INTO REC_Incidencia (ID, FechaInicio, FechaUltimoMensaje, Contador, IDTrabajadorFinalizador, FechaFinalizacion, Observaciones, IDRecurso, IDTipoIncidencia) VALUES ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8})",
+                    7701, new DateTime(1999, 1, 10, 8, 0, 0), new DateTime(1999, 1, 11), 2, 7701, new DateTime(1999, 1, 12), "revisada", 7701, 7701);
+                dc.ExecuteCommand("INSERT INTO REC_Incidencia (ID, FechaInicio, Contador, Observaciones, IDTipoIncidencia) VALUES ({0}, {1}, {2}, {3}, {4})", 7702, new DateTime(1999, 3, 5, 10, 30, 0), 1, "pendiente", 7702);
+                dc.ExecuteCommand("INSERT INTO REC_Incidencia (ID, FechaInicio, FechaUltimoMensaje, Contador, IDRecurso, IDTipoIncidencia) VALUES ({0}, {1}, {2}, {3}, {4}, {5})", 7703, new DateTime(1999, 2, 20, 9, 0, 0), new DateTime(1999, 2, 21), 3, 7701, 7702);
             }
         }
 
@@ -66,14 +67,9 @@ namespace Tests
             ConVisor(() => anfitrion.EjecutarAccion(anfitrion.Acciones.Single(a => a.IDApartado == 4002), Utilidades.CrearContenedor(), null), accion);
         }
 
-        static T Buscar<T>(Form f, string nombre) where T : Control
-        {
-            return (T)f.Controls.Find(nombre, true).Single();
-        }
-
         static DataGridView Rejilla(Form f)
         {
-            return Buscar<DataGridView>(f, "_DGVResultados");
+            return Control<DataGridView>(f, "_DGVResultados");
         }
 
         static List<int> IDs(Form f)
@@ -111,9 +107,9 @@ namespace Tests
                 columnas = rejilla.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).Select(c => c.DataPropertyName).ToList();
                 abierta = (DataRowView)rejilla.Rows[ids.IndexOf(7702)].DataBoundItem;
                 rejilla.CurrentCell = rejilla.Rows[ids.IndexOf(7701)].Cells["NSerie"];
-                personaFinalizada = Buscar<Label>(f, "_LInformacion").Text;
+                personaFinalizada = Control<Label>(f, "_LInformacion").Text;
                 rejilla.CurrentCell = rejilla.Rows[ids.IndexOf(7702)].Cells["NSerie"];
-                personaAbierta = Buscar<Label>(f, "_LInformacion").Text;
+                personaAbierta = Control<Label>(f, "_LInformacion").Text;
                 Utilidades.Pulsar("_BCancelar")(f);
             });
             // Buscado al abrir, sin filtros, de la más reciente a la más antigua
@@ -132,9 +128,9 @@ namespace Tests
             var hallado = new Dictionary<string, int[]>();
             Listado(f =>
             {
-                DateTimePicker desde = Buscar<DateTimePicker>(f, "FechaInicio_Desde"), hasta = Buscar<DateTimePicker>(f, "FechaInicio_Hasta");
-                ComboBox tipoRecurso = Buscar<ComboBox>(f, "IDTipoRecurso"), tipoIncidencia = Buscar<ComboBox>(f, "IDTipoIncidencia"), finalizada = Buscar<ComboBox>(f, "IDTrabajadorFinalizador");
-                TextBox trabajador = Buscar<TextBox>(f, "NombreCompleto");
+                DateTimePicker desde = Control<DateTimePicker>(f, "FechaInicio_Desde"), hasta = Control<DateTimePicker>(f, "FechaInicio_Hasta");
+                ComboBox tipoRecurso = Control<ComboBox>(f, "IDTipoRecurso"), tipoIncidencia = Control<ComboBox>(f, "IDTipoIncidencia"), finalizada = Control<ComboBox>(f, "IDTrabajadorFinalizador");
+                TextBox trabajador = Control<TextBox>(f, "NombreCompleto");
                 // "Hasta" incluye todo su día
                 hallado["fechas"] = Filtrar(f, () => { desde.Value = new DateTime(1999, 2, 1); hasta.Value = new DateTime(1999, 3, 5); desde.Checked = hasta.Checked = true; }, () => desde.Checked = hasta.Checked = false);
                 hallado["tipoRecurso"] = Filtrar(f, () => Elegir(tipoRecurso, 7701), () => tipoRecurso.SelectedIndex = 0);
@@ -193,10 +189,10 @@ namespace Tests
             ConVisor(() => cancelados = contenedor.BuscarElementosModal(BuscadoresRecursos.DarBuscadorRecursosInstalables(tabla)), Utilidades.Pulsar("_BCancelar"));
             ConVisor(() => uno = contenedor.BuscarElementoModal(BuscadoresRecursos.DarBuscadorRecursosPadre(tabla)), f =>
             {
-                Elegir(Buscar<ComboBox>(f, "IDTipoRecurso"), 7701);
+                Elegir(Control<ComboBox>(f, "IDTipoRecurso"), 7701);
                 Utilidades.Pulsar("_BBuscar")(f);
                 porTipo = IDs(f);
-                Buscar<TextBox>(f, "Descripcion").Text = "SAL";
+                Control<TextBox>(f, "Descripcion").Text = "SAL";
                 Utilidades.Pulsar("_BBuscar")(f);
                 porTexto = IDs(f);
                 Utilidades.Pulsar("_BAceptar")(f);

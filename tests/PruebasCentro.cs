@@ -10,12 +10,10 @@ using BD;
 using Eventos;
 using Modulo_HerramientasServidor;
 using PAComun.Clases;
-using PAComun.Clases.Areas.NewSistemaCodificaciones.AgendaTelefonica.Excepciones;
-using PAComun.Clases.Areas.NewSistemaCodificaciones.AgendaTelefonica.PAAgenda;
-using PAComun.Clases.Areas.NewSistemaCodificaciones.AgendaTelefonica.PATelefonoAgendaTelefonica;
 using PAComun.Clases.Areas.NewSistemaCodificaciones.Eventos;
 using PGNucleo;
 using Xunit;
+using static Tests.Utilidades;
 
 namespace Tests
 {
@@ -53,14 +51,9 @@ namespace Tests
             return Utilidades.Abrir<FConfiguracionCentro>(4004, contenedor);
         }
 
-        static T Buscar<T>(Control padre, string nombre) where T : Control
-        {
-            return (T)padre.Controls.Find(nombre, true).Single();
-        }
-
         static DataGridView Grid(Form f)
         {
-            return Buscar<DataGridView>(f, "_gridTelefonosCentro");
+            return Control<DataGridView>(f, "_gridTelefonosCentro");
         }
 
         static string[] Filas(Form f)
@@ -72,7 +65,7 @@ namespace Tests
         static void Pulsar(Form f, string boton, int fila = -1)
         {
             if (fila >= 0) Grid(f).CurrentCell = Grid(f).Rows[fila].Cells[0];
-            ToolStripItem item = Buscar<ToolStrip>(Buscar<PGControlPanelGestion>(f, "_panelTelefonosCentro"), "_Barra").Items[boton];
+            ToolStripItem item = Control<ToolStrip>(Control<PGControlPanelGestion>(f, "_panelTelefonosCentro"), "_Barra").Items[boton];
             Assert.True(item.Enabled, boton);
             item.PerformClick();
         }
@@ -105,6 +98,15 @@ namespace Tests
         public void NuevoEditarYBorrarTelefonosYGuardar()
         {
             Preparar("600:Ana", "700:Luis");
+            using (BDDataContext dc = new BDDataContext())
+            {
+                // Los teléfonos de una persona no son de la agenda del centro
+                PAC_Persona persona = new PAC_Persona { NombreCompleto = "Persona" };
+                dc.PAC_Personas.InsertOnSubmit(persona);
+                dc.SubmitChanges();
+                dc.PAC_TelefonoAgendas.InsertOnSubmit(new PAC_TelefonoAgenda { Telefono = "900", Nombre = "Persona", IDPersona = persona.ID });
+                dc.SubmitChanges();
+            }
             using (FConfiguracionCentro f = Abrir())
             {
                 Assert.Equal(new[] { "600:Ana", "700:Luis" }, Filas(f));
@@ -113,33 +115,35 @@ namespace Tests
                 // Una entrada sin guardar no se edita
                 Utilidades.Responder("PGMessageBox", Utilidades.Pulsar("_BAceptar"));
                 Pulsar(f, "_BEditar", 2);
-                Utilidades.Responder("PGDialogoModal", Rellenar("601", "Ana María"));
+                // Una entrada conserva su nombre
+                Utilidades.Responder("PGDialogoModal", Rellenar("601", "Ana"));
                 Pulsar(f, "_BEditar", 0);
                 // Borrar pregunta antes
                 Utilidades.Responder("PGMessageBox", Utilidades.Pulsar("_BNo"));
                 Pulsar(f, "_BEliminar", 1);
-                Assert.Equal(new[] { "601:Ana María", "700:Luis", "800:Eva" }, Filas(f));
+                Assert.Equal(new[] { "601:Ana", "700:Luis", "800:Eva" }, Filas(f));
                 Utilidades.Responder("PGMessageBox", Utilidades.Pulsar("_BSi"));
                 Pulsar(f, "_BEliminar", 1);
                 Assert.Empty(_Servidor.Eventos);
 
                 f.OnBotonGuardar();
                 Utilidades.SinRespuestasPendientes();
-                Assert.Equal(new[] { "601:Ana María", "800:Eva" }, EnBD());
+                Assert.Equal(new[] { "601:Ana", "800:Eva" }, EnBD());
                 Assert.Equal(PAEvento_AgendaModificada.TipoAgendaModificada.ModificacionCentro, ((PAEvento_AgendaModificada)_Servidor.Eventos.Single()).Tipo);
                 Assert.False(f.HayDatosModificados());
             }
         }
 
         [Fact]
-        public void LosRepetidosSeMarcanEnSuCampoYElDialogoSigueAbierto()
+        public void LosObligatoriosYRepetidosSeMarcanEnSuCampoYElDialogoSigueAbierto()
         {
             Preparar("600:Ana", "700:Luis");
             using (FConfiguracionCentro f = Abrir())
             {
                 List<string> errores = new List<string>();
                 Action<Form> anotar = d => errores.Add(Gestor(d)["Telefono"].Error + "|" + Gestor(d)["Nombre"].Error);
-                Utilidades.Responder("PGDialogoModal", Rellenar("600", "Otro"));
+                Utilidades.Responder("PGDialogoModal", Utilidades.Pulsar("_BAceptar"));
+                Utilidades.Responder("PGDialogoModal", d => { anotar(d); Rellenar("600", "Otro")(d); });
                 Utilidades.Responder("PGDialogoModal", d => { anotar(d); Rellenar("900", "Luis")(d); });
                 Utilidades.Responder("PGDialogoModal", d => { anotar(d); Rellenar("700", "Ana")(d); });
                 Utilidades.Responder("PGDialogoModal", d => { anotar(d); Utilidades.Pulsar("_BCancelar")(d); });
@@ -151,7 +155,7 @@ namespace Tests
                 Utilidades.SinRespuestasPendientes();
 
                 string tel = "Ya existe una entrada en la agenda con ese teléfono", nom = "Ya existe una entrada en la agenda con ese nombre";
-                Assert.Equal(new[] { tel + "|", "|" + nom, tel + "|" + nom, "|" + nom }, errores);
+                Assert.Equal(new[] { "Campo obligatorio|Campo obligatorio", tel + "|", "|" + nom, tel + "|" + nom, "|" + nom }, errores);
                 Assert.Equal(2, Filas(f).Length);
                 Assert.False(f.HayDatosModificados());
                 f.OnBotonGuardar();
@@ -194,10 +198,10 @@ namespace Tests
             {
                 using (FConfiguracionCentro f = Abrir())
                 {
-                    PictureBox cuadro = Buscar<PictureBox>(f, "cuadroImagenFondo");
+                    PictureBox cuadro = Control<PictureBox>(f, "cuadroImagenFondo");
                     ElegirFichero(fichero);
-                    Buscar<Button>(f, "BotonExaminarImagenFondo").PerformClick();
-                    Assert.Equal(fichero, Buscar<TextBox>(f, "cajaTextoRutaImagenFondo").Text);
+                    Control<Button>(f, "BotonExaminarImagenFondo").PerformClick();
+                    Assert.Equal(fichero, Control<TextBox>(f, "cajaTextoRutaImagenFondo").Text);
                     Assert.Equal(cuadro.Size, cuadro.Image.Size);
 
                     f.OnBotonGuardar();
@@ -209,9 +213,9 @@ namespace Tests
                     // Al recargar se muestra la guardada
                     Assert.Equal(cuadro.Size, cuadro.Image.Size);
 
-                    Buscar<Button>(f, "BotonEliminarFondo").PerformClick();
+                    Control<Button>(f, "BotonEliminarFondo").PerformClick();
                     Assert.Equal(new Size(16, 16), cuadro.Image.Size);
-                    Assert.Equal("", Buscar<TextBox>(f, "cajaTextoRutaImagenFondo").Text);
+                    Assert.Equal("", Control<TextBox>(f, "cajaTextoRutaImagenFondo").Text);
                     f.OnBotonGuardar();
                     Utilidades.SinRespuestasPendientes();
                     Assert.Equal(0, PGConfiguracionNucleo.DeBD().IDImagenFondoPantallaCentro);
@@ -236,49 +240,18 @@ namespace Tests
                 using (FConfiguracionCentro f = Abrir())
                 {
                     long antes = File.Exists(PGLog.Fichero) ? new FileInfo(PGLog.Fichero).Length : 0;
-                    Buscar<TabControl>(f, "contenedosPestanasFondos").SelectedIndex = 1;
+                    Control<TabControl>(f, "contenedosPestanasFondos").SelectedIndex = 1;
                     ElegirFichero(fichero);
-                    Buscar<Button>(f, "BotonExaminarImagenSalvapantalla").PerformClick();
+                    Control<Button>(f, "BotonExaminarImagenSalvapantalla").PerformClick();
                     Utilidades.SinRespuestasPendientes();
                     Assert.True(new FileInfo(PGLog.Fichero).Length > antes);
-                    Assert.Equal("", Buscar<TextBox>(f, "cajaTextoRutaSalvapantalla").Text);
+                    Assert.Equal("", Control<TextBox>(f, "cajaTextoRutaSalvapantalla").Text);
                     Assert.False(f.HayDatosModificados());
                 }
             }
             finally
             {
                 File.Delete(fichero);
-            }
-        }
-
-        [Fact]
-        public void LaAgendaDelCentro()
-        {
-            Preparar("600:Ana", "700:Luis");
-            using (BDDataContext dc = new BDDataContext())
-            {
-                // Los teléfonos de una persona no son de la agenda del centro
-                PAC_Persona persona = new PAC_Persona { NombreCompleto = "Persona" };
-                dc.PAC_Personas.InsertOnSubmit(persona);
-                dc.SubmitChanges();
-                dc.PAC_TelefonoAgendas.InsertOnSubmit(new PAC_TelefonoAgenda { Telefono = "600", Nombre = "Ana", IDPersona = persona.ID });
-                dc.SubmitChanges();
-
-                PAAgendaCentro agenda = PAAgendaCentro.DeBD(dc);
-                PATelefonoAgenda ana = agenda.ListaTelefonos.Single(t => t.Nombre == "Ana");
-                // Una entrada puede conservar su teléfono y su nombre; sin comprobar se admite cualquiera
-                agenda.ActualizarTelefonoEnAgenda(true, ana.ID, "600", "Ana", true, true, "A");
-                Assert.Throws<PAExcepcionAgenda_TelefonoRepetido>(() => agenda.ActualizarTelefonoEnAgenda(true, ana.ID, "700", "Ana", true, true, "A"));
-                agenda.ActualizarTelefonoEnAgenda(false, ana.ID, "700", "Ana", true, true, "A");
-                agenda.EliminarTelefonoDeAgenda(agenda.ListaTelefonos.Single(t => t.Nombre == "Luis"));
-                Assert.True(agenda.AgendaModificada);
-                agenda.GuardarDatos(dc, true);
-            }
-            using (BDDataContext dc = new BDDataContext())
-            {
-                Assert.Equal(new[] { "700:Ana" }, EnBD());
-                Assert.True(dc.PAC_TelefonoAgendas.Single(t => t.IDPersona == null).Favorito);
-                Assert.Equal(1, dc.PAC_TelefonoAgendas.Count(t => t.IDPersona != null && t.Telefono == "600"));
             }
         }
     }

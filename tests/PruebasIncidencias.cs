@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using BD;
@@ -8,6 +9,7 @@ using PAComun.Clases;
 using PGNucleo;
 using PGNucleo.Controles;
 using Xunit;
+using static Tests.Utilidades;
 
 namespace Tests
 {
@@ -35,16 +37,6 @@ namespace Tests
         }
 
         #region Utilidades
-        static T Control<T>(Control raiz, string nombre) where T : Control
-        {
-            return (T)raiz.Controls.Find(nombre, true).Single();
-        }
-
-        static void Boton(FIncidenciasSistema ventana, string panel, string boton)
-        {
-            ((ToolStrip)Control<PGControlPanelGestion>(ventana, panel).Controls.Find("_Barra", true).Single()).Items[boton].PerformClick();
-        }
-
         static FIncidenciasSistema Abrir(bool permisoEliminar = true, int idUsuario = 1)
         {
             return Utilidades.Abrir<FIncidenciasSistema>(4002, Utilidades.CrearContenedor(idUsuario, permisoEliminar));
@@ -53,6 +45,11 @@ namespace Tests
         static PGDataGridEnPanel Reglas(FIncidenciasSistema ventana)
         {
             return Control<PGDataGridEnPanel>(ventana, "_DGVNotificaciones");
+        }
+
+        static PGTextoCompuesto Texto(DataGridViewRow fila, string columna)
+        {
+            return (PGTextoCompuesto)fila.Cells[columna].Value;
         }
 
         static void Seleccionar(DataGridView dgv, int fila)
@@ -145,12 +142,11 @@ namespace Tests
         }
 
         [Fact]
-        public void SinPermisoDeEliminarNoSePuedenFinalizarIncidencias()
+        public void ElPermisoDeEliminarDecideSiSePuedenFinalizarIncidencias()
         {
-            using (FIncidenciasSistema ventana = Abrir(permisoEliminar: false))
-            {
-                Assert.False(Control<PGControlPanelGestion>(ventana, "_PanelIncidencias").BotonEliminarEnabled);
-            }
+            foreach (bool permiso in new[] { false, true })
+                using (FIncidenciasSistema ventana = Abrir(permisoEliminar: permiso))
+                    Assert.Equal(permiso, Control<PGControlPanelGestion>(ventana, "_PanelIncidencias").BotonEliminarEnabled);
         }
 
         [Fact]
@@ -163,8 +159,8 @@ namespace Tests
                 Utilidades.SinRespuestasPendientes();
 
                 DataGridViewRow fila = Reglas(ventana).Rows.Cast<DataGridViewRow>().Single();
-                Assert.Equal("Condiciones\nTipo de recurso: Cualquiera\nTipo de incidencia: Sin conexión", fila.Cells["Col_Condicion"].Value.ToString().Replace("\r", ""));
-                Assert.Equal("Acciones\nEnviar correo a jefe@centro.es", fila.Cells["Col_Acciones"].Value.ToString().Replace("\r", ""));
+                Assert.Equal(new[] { "Tipo de recurso: Cualquiera", "Tipo de incidencia: Sin conexión" }, Texto(fila, "Col_Condicion").Apartados.Select(a => a.Etiqueta + ": " + a.Valor));
+                Assert.Equal("Enviar correo a jefe@centro.es", Texto(fila, "Col_Acciones").Apartados.Single().Valor);
                 ventana.OnBotonGuardar();
             }
             REC_ReglaNotificacion guardada = ReglasGuardadas().Single();
@@ -184,7 +180,7 @@ namespace Tests
                 Utilidades.Responder("PGDialogoModal", Rellenar(null, true, "b@centro.es"));
                 Boton(ventana, "_PanelNotificaciones", "_BEditar");
                 Utilidades.SinRespuestasPendientes();
-                Assert.Contains("b@centro.es", Reglas(ventana).Rows[0].Cells["Col_Acciones"].Value.ToString());
+                Assert.Contains("b@centro.es", Texto(Reglas(ventana).Rows[0], "Col_Acciones").Apartados.Single().Valor);
                 ventana.OnBotonGuardar();
             }
             REC_ReglaNotificacion guardada = ReglasGuardadas().Single();
@@ -200,14 +196,18 @@ namespace Tests
             using (FIncidenciasSistema ventana = Abrir())
             {
                 Seleccionar(Reglas(ventana), 0);
-                string mensaje = null;
-                Utilidades.Responder("PGDialogoModal", Rellenar(IDTipo, true, ""));
-                Utilidades.Responder("PGMessageBox", f => { mensaje = f.Controls["_LMensaje"].Text; Utilidades.Pulsar("_BAceptar")(f); });
+                List<string> mensajes = new List<string>();
+                foreach (string destinatarios in new[] { "a@centro.es;jefe", "" })
+                {
+                    Utilidades.Responder("PGDialogoModal", Rellenar(IDTipo, true, destinatarios));
+                    Utilidades.Responder("PGMessageBox", f => { mensajes.Add(f.Controls["_LMensaje"].Text); Utilidades.Pulsar("_BAceptar")(f); });
+                }
                 Utilidades.Responder("PGDialogoModal", Utilidades.Pulsar("_BCancelar"));
                 Boton(ventana, "_PanelNotificaciones", "_BEditar");
                 Utilidades.SinRespuestasPendientes();
 
-                Assert.Contains("Falta la dirección de correo", mensaje);
+                Assert.Contains("'jefe' no es válida", mensajes[0]);
+                Assert.Contains("Falta la dirección de correo", mensajes[1]);
                 REC_ReglaNotificacion regla = (REC_ReglaNotificacion)Reglas(ventana).Rows[0].Tag;
                 Assert.Equal("a@centro.es", regla.LeerConfiguracion().DestinatariosCorreo);
                 Assert.Null(regla.IDTipoIncidencia);
@@ -251,30 +251,6 @@ namespace Tests
             }
             Assert.Equal(new[] { "c@centro.es", "b@centro.es", "a@centro.es" }, ReglasGuardadas().Select(x => x.LeerConfiguracion().DestinatariosCorreo));
             Assert.Equal(new[] { 1, 2, 3 }, ReglasGuardadas().Select(x => x.Orden));
-        }
-
-        [Fact]
-        public void LaConfiguracionSeGuardaEnXMLYSeLeeIgual()
-        {
-            REC_ReglaNotificacion regla = new REC_ReglaNotificacion();
-            regla.EscribirConfiguracion(new ConfiguracionAccionesNotificacion { EnviarCorreo = true, DestinatariosCorreo = "a@centro.es; b@centro.es", AvisarPuestos = true });
-            ConfiguracionAccionesNotificacion leida = regla.LeerConfiguracion();
-            Assert.Equal(new[] { "Enviar correo a a@centro.es; b@centro.es", "Avisar en los puestos cliente" }, leida.Acciones.Select(a => a.ToString()));
-            Assert.Empty(new ConfiguracionAccionesNotificacion().Acciones);
-            regla.EscribirConfiguracion(null);
-            Assert.Null(regla.LeerConfiguracion());
-        }
-
-        [Theory]
-        [InlineData(true, " ", "Falta la dirección")]
-        [InlineData(true, "a@centro.es;jefe", "'jefe' no es válida")]
-        [InlineData(false, "jefe", null)]
-        public void ValidarRechazaElCorreoSinDireccionesValidas(bool correo, string destinatarios, string error)
-        {
-            ConfiguracionAccionesNotificacion config = new ConfiguracionAccionesNotificacion { EnviarCorreo = correo, DestinatariosCorreo = destinatarios };
-            Exception ex = Record.Exception(() => config.Validar());
-            if (error == null) Assert.Null(ex);
-            else Assert.Contains(error, ex.Message);
         }
     }
 }

@@ -11,6 +11,7 @@ using PGNucleo;
 using Xunit;
 using static PAComun.Clases.Recursos.ValidacionRecurso;
 using static Tests.PruebasZonas;
+using static Tests.Utilidades;
 
 namespace Tests
 {
@@ -84,7 +85,7 @@ namespace Tests
             int zona = Zona("Sala" + _S, tipo);
             TipoRecurso(-901);
             TipoRecurso(-902);
-            Leer(dc => dc.ExecuteCommand("INSERT INTO REC_TipoRecurso_TipoZona (IDTipoRecurso, IDTipoZona) VALUES (-902, {0})", otro));
+            Leer(dc => dc.ExecuteCommand("INSERT INTO REC_TipoRecurso_TipoZona (IDTipoRecurso, IDTipoZona) VALUES ({0}, {1})", -902, otro));
             TipoRecurso(-905);
             TipoRecurso(-906, -905);
             int a = Recurso(-901, null, "A" + _S), b = Recurso(-902, null, "B" + _S);
@@ -113,7 +114,7 @@ namespace Tests
             int zona = Zona("Sala" + _S, Tipo("Sala" + _S));
             TipoRecurso(-903);
             TipoRecurso(-904);
-            Leer(dc => dc.ExecuteCommand("UPDATE REC_TipoRecurso SET Instalable = 0 WHERE ID = -904"));
+            Leer(dc => dc.ExecuteCommand("UPDATE REC_TipoRecurso SET Instalable = {0} WHERE ID = {1}", false, -904));
             using (FConfiguracionZonas v = Abrir())
             {
                 Seleccionar(v, zona);
@@ -147,7 +148,7 @@ namespace Tests
             int terminal = Recurso(-905, zona, "T" + _S);
             int hijo = Recurso(-906, zona, "H" + _S, terminal);
             int conIncidencias = Recurso(-905, zona, "I" + _S);
-            Leer(dc => dc.ExecuteCommand("INSERT INTO REC_Incidencia (FechaInicio, Contador, IDRecurso) VALUES (NOW(), 1, {0})", conIncidencias));
+            Leer(dc => dc.ExecuteCommand("INSERT INTO REC_Incidencia (FechaInicio, Contador, IDRecurso) VALUES (NOW(), {0}, {1})", 1, conIncidencias));
             using (FConfiguracionZonas v = Abrir())
             {
                 Seleccionar(v, zona);
@@ -308,10 +309,10 @@ namespace Tests
             TipoRecurso(-905);
             TipoRecurso(-908, -905);
             TipoRecurso(-907);
-            Leer(dc => dc.ExecuteCommand("UPDATE REC_TipoRecurso SET Instalable = 0 WHERE ID = -907") + dc.ExecuteCommand("INSERT INTO REC_TipoRecurso_TipoZona (IDTipoRecurso, IDTipoZona) VALUES (-908, {0})", otro));
+            Leer(dc => dc.ExecuteCommand("UPDATE REC_TipoRecurso SET Instalable = {0} WHERE ID = {1}", false, -907) + dc.ExecuteCommand("INSERT INTO REC_TipoRecurso_TipoZona (IDTipoRecurso, IDTipoZona) VALUES ({0}, {1})", -908, otro));
             int terminal = Recurso(-905, zona, "T" + _S), suelto = Recurso(-905, null, "S" + _S);
             int hijo = Recurso(-908, zona, "H" + _S), repetido = Recurso(-908, zona, "H" + _S), noInstalable = Recurso(-907, zona, "N" + _S);
-            Leer(dc => dc.ExecuteCommand("INSERT INTO REC_Incidencia (FechaInicio, Contador, IDRecurso) VALUES (NOW(), 1, {0})", suelto));
+            Leer(dc => dc.ExecuteCommand("INSERT INTO REC_Incidencia (FechaInicio, Contador, IDRecurso) VALUES (NOW(), {0}, {1})", 1, suelto));
             // Los recursos sin padre que quedaran instalados harían fallar la validación de otras pruebas
             try
             {

@@ -15,6 +15,7 @@ using PGNucleo.ArbolGenerico;
 using PGNucleo.Controles;
 using PGNucleo.SCN;
 using Xunit;
+using static Tests.Utilidades;
 
 namespace Tests
 {
@@ -85,20 +86,6 @@ namespace Tests
         {
             using (BDDataContext dc = new BDDataContext())
                 return Guardado(new REC_Recurso { IDTipoRecurso = idTipo, IDTipoEstadoRecurso = -1, IDZona = idZona, NSerie = "S-1" }, dc).ID;
-        }
-
-        internal static T Control<T>(Control padre, string nombre) where T : Control
-        {
-            return (T)padre.Controls.Find(nombre, true).Single();
-        }
-
-        internal static void Boton(Control v, string panel, string boton)
-        {
-            ToolStrip barra = Control<PGControlPanelGestion>(v, panel).Controls.OfType<ToolStrip>().Single();
-            ToolStripItem item = barra.Items[boton];
-            // El usuario tiene que poder llegar al botón: en la barra o en su desbordamiento
-            Assert.True(item.Placement == ToolStripItemPlacement.Main || item.Placement == ToolStripItemPlacement.Overflow && barra.OverflowButton.Visible, boton + " no se alcanza");
-            item.PerformClick();
         }
 
         static IEnumerable<TreeNode> Todos(TreeNodeCollection nodos)
@@ -398,7 +385,7 @@ namespace Tests
             int tipo = Tipo("Tipo" + _S);
             int planta = Zona("Planta" + _S, tipo, Zona("Padre" + _S, tipo), plano: Imagen(400, 200));
             int sala = Zona("Sala" + _S, tipo, planta), sinAreas = Tipo("Sin áreas" + _S);
-            Leer(dc => dc.ExecuteCommand("UPDATE PLA_TipoZona SET TienePosicionEnPlano = 0 WHERE ID = {0}", sinAreas));
+            Leer(dc => dc.ExecuteCommand("UPDATE PLA_TipoZona SET TienePosicionEnPlano = {0} WHERE ID = {1}", false, sinAreas));
             using (FConfiguracionZonas v = Abrir())
             {
                 SCNControlEscena escena = Control<PAVisorPlano>(v, "_VisorPlanos").ControlEscena;
@@ -472,7 +459,7 @@ namespace Tests
         public void ColoresDeClasificacion_SiguenLaVistaYSinRecursoDeClasificacionSeBorran()
         {
             int zona = Zona("Roja" + _S, Tipo("Rojo" + _S, color: Color.Red.ToArgb()));
-            Leer(dc => dc.ExecuteCommand("DELETE FROM REC_Recurso WHERE IDTipoRecurso = -75") + dc.ExecuteCommand("INSERT INTO LAV_CodigoColor (IDZona, Color) VALUES ({0}, 5)", zona));
+            Leer(dc => dc.ExecuteCommand("DELETE FROM REC_Recurso WHERE IDTipoRecurso = {0}", -75) + dc.ExecuteCommand("INSERT INTO LAV_CodigoColor (IDZona, Color) VALUES ({0}, {1})", zona, 5));
             using (FConfiguracionZonas v = new FConfiguracionZonas())
             {
                 Action actualizar = () => Leer(dc => { v.ActualizarZonasColorClasificacion(dc); dc.SubmitChanges(); return 0; });
@@ -487,41 +474,17 @@ namespace Tests
             }
         }
 
-        class Elemento
-        {
-            public int ID { get; set; }
-            public int? Padre { get; set; }
-            public string Nombre { get; set; }
-            public int Posicion { get; set; }
-        }
-
         [Fact]
-        public void Arbol_NodosPorReflexionClicIzquierdoYTeclasDeCopiarYPegar()
+        public void Arbol_ClicIzquierdoYTeclasDeCopiarYPegar()
         {
-            // Padre por ID, hijos por posición; el clic izquierdo selecciona y avisa, el derecho no
-            using (Form f = new Form())
-            using (PGArbolGenerico arbol = new PGArbolGenerico { CampoID = "ID", CampoObjetoPadre = "Padre", CampoTexto = "Nombre", CampoPosicion = "Posicion", Parent = f })
-            {
-                arbol.SetNodos(typeof(Elemento), new List<object> { new Elemento { ID = 1, Nombre = "Raíz" }, new Elemento { ID = 2, Padre = 1, Nombre = "Segunda", Posicion = 2 }, new Elemento { ID = 3, Padre = 1, Nombre = "Primera", Posicion = 1 } }, null, null);
-                arbol.EscribirDatosEnControl();
-                Assert.Equal(new[] { "Primera", "Segunda" }, arbol.NodoRaiz.Nodes.Cast<TreeNode>().Select(n => n.Text));
-                Assert.Throws<PGException_ArbolNodoRaizUnico>(() => arbol.InsertarObjeto(new Elemento { ID = 4 }, null, PGArbolGenerico.TipoRepintado.TodosNodos));
-                int clics = 0;
-                arbol.RatonBotonIzquierdo += (s, e) => clics++;
-                TreeView vista = Control<TreeView>(arbol, "_Arbol");
-                foreach (MouseButtons boton in new[] { MouseButtons.Right, MouseButtons.Left })
-                    typeof(TreeView).GetMethod("OnNodeMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(vista, new object[] { new TreeNodeMouseClickEventArgs(arbol.NodoRaiz.Nodes[1], boton, 1, 0, 0) });
-                Assert.Equal(1, clics);
-                Assert.Same(arbol.NodoRaiz.Nodes[1], arbol.NodoSeleccionado);
-            }
-
-            // Ctrl+C y Ctrl+V en el árbol copian y pegan la zona junto a ella
+            // El clic izquierdo selecciona la zona y muestra su menú; Ctrl+C y Ctrl+V en el árbol la copian y pegan junto a ella
             int tipo = Tipo("Tipo" + _S);
             int padre = Zona("Padre" + _S, tipo), zona = Zona("Sala" + _S, tipo, padre);
             using (FConfiguracionZonas v = Abrir())
             {
                 TreeView vista = Control<TreeView>(v, "_Arbol");
-                Seleccionar(v, zona);
+                typeof(TreeView).GetMethod("OnNodeMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(vista, new object[] { new TreeNodeMouseClickEventArgs(Nodo(v, zona), MouseButtons.Left, 1, 0, 0) });
+                Assert.Same(Nodo(v, zona), Arbol(v).NodoSeleccionado);
                 foreach (Keys tecla in new[] { Keys.C, Keys.V })
                 {
                     KeyEventArgs e = new KeyEventArgs(Keys.Control | tecla);

@@ -79,6 +79,25 @@ namespace Tests
             _Timer.Start();
         }
 
+        public static T Control<T>(Control padre, string nombre) where T : Control
+        {
+            return (T)padre.Controls.Find(nombre, true).Single();
+        }
+
+        /// <summary>Pulsa el botón del panel de gestión, que el usuario alcanza en la barra o en su desbordamiento.</summary>
+        public static void Boton(Control v, string panel, string boton)
+        {
+            ToolStrip barra = Control<PGControlPanelGestion>(v, panel).Controls.OfType<ToolStrip>().Single();
+            ToolStripItem item = barra.Items[boton];
+            if (item.Placement != ToolStripItemPlacement.Main && !(item.Placement == ToolStripItemPlacement.Overflow && barra.OverflowButton.Visible))
+            {
+                // Las respuestas pedidas para este botón contestarían mal a las ventanas de las pruebas siguientes
+                _Respuestas.Clear();
+                throw new InvalidOperationException(boton + " no se alcanza");
+            }
+            item.PerformClick();
+        }
+
         /// <summary>Pulsa el botón con ese nombre de la ventana.</summary>
         public static Action<Form> Pulsar(string boton)
         {
