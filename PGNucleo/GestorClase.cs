@@ -356,7 +356,6 @@ namespace PGNucleo
                 object valor = LeerValor();
                 if (error != null || valor == null) return error;
                 if (valor is string) return "El valor no es un número";
-                decimal numero = Convert.ToDecimal(valor);
                 return null;
             }
         }
