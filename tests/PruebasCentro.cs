@@ -65,9 +65,8 @@ namespace Tests
         static void Pulsar(Form f, string boton, int fila = -1)
         {
             if (fila >= 0) Grid(f).CurrentCell = Grid(f).Rows[fila].Cells[0];
-            ToolStripItem item = Control<ToolStrip>(Control<PGControlPanelGestion>(f, "_panelTelefonosCentro"), "_Barra").Items[boton];
-            Assert.True(item.Enabled, boton);
-            item.PerformClick();
+            Assert.True(Control<ToolStrip>(Control<PGControlPanelGestion>(f, "_panelTelefonosCentro"), "_Barra").Items[boton].Enabled, boton);
+            Boton(f, "_panelTelefonosCentro", boton);
         }
 
         static GestorClase Gestor(Form dialogo)
