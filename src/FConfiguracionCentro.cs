@@ -249,6 +249,10 @@ namespace Modulo_HerramientasServidor
 
             //Cargamos la agenda de telefonos de centro
             _AgendaCentro = PAComun.Clases.Areas.NewSistemaCodificaciones.AgendaTelefonica.PAAgenda.PAAgendaCentro.DeBD(_DC);
+            //Cargamos la configuración de Centro, con los identificadores de las imágenes guardadas
+            this.ConfiguracionNucleo = PGConfiguracionNucleo.DeBD();
+            this.ImagenFondoPantalla.ID = this.ConfiguracionNucleo.IDImagenFondoPantallaCentro;
+            this.ImagenSalvaPantalla.ID = this.ConfiguracionNucleo.IDImagenSalvaPantallaCentro;
             // A fresh context and agenda are loaded, and both flags are cleared so no earlier
             // change is counted.
             _AgendaModificada = false;
@@ -398,7 +402,9 @@ namespace Modulo_HerramientasServidor
 
                     //Guardar fondo de pantalla
                     this.GuardarFondoPantalla(image,tipoFondoImagen);
+                    image.Dispose();
                 }
+                cuadroDialogo.Dispose();
             }
             catch (Exception ex)
             {
@@ -478,8 +484,9 @@ namespace Modulo_HerramientasServidor
                 if (imageBD != null)
                 {
                     // The row is only marked for deletion, and it goes away when Guardar calls
-                    // SubmitChanges. The ID is then set to 0 below, so Guardar stores 0 for this
-                    // type in the configuration.
+                    // SubmitChanges. The ID is then set to 0 below, in the configuration too, so
+                    // Guardar stores 0 for this type and an image chosen before saving goes into
+                    // a new row.
                     _DC.PAC_Imagens.DeleteOnSubmit(imageBD);
 
                     switch (tipoFondoImagenCentro)
@@ -488,12 +495,14 @@ namespace Modulo_HerramientasServidor
                             // Borramos
                             this.cuadroImagenFondo.Image = Properties.Resources.default_image;
                             this.ImagenFondoPantalla.ID = 0;
+                            this.ConfiguracionNucleo.IDImagenFondoPantallaCentro = 0;
                             this.cajaTextoRutaImagenFondo.Text = string.Empty;
                             break;
                         case TipoFondoImagenCentro.SalvaPantallaCentro:
                             // Borramos
                             this.cuadroImagenSalvaPantalla.Image = Properties.Resources.default_image;
                             this.ImagenSalvaPantalla.ID = 0;
+                            this.ConfiguracionNucleo.IDImagenSalvaPantallaCentro = 0;
                             this.cajaTextoRutaSalvapantalla.Text = string.Empty;
                             break;
                     }

@@ -568,7 +568,7 @@ namespace Modulo_HerramientasServidor
         {
             _VisorPlanos.LeerDatos();
             // The zone with ID -2 gets no context menu at all.
-            if ((_ArbolZonas.NodoSeleccionado.Tag as PLA_Zona).ID == -2)
+            if (_ArbolZonas.NodoSeleccionado != null && (_ArbolZonas.NodoSeleccionado.Tag as PLA_Zona).ID == -2)
             {
                 return;
             }
@@ -1090,6 +1090,7 @@ namespace Modulo_HerramientasServidor
             catch (System.Exception e)
             {
                 PGMessageBox.Avisar(Properties.Resources.FConfiguracionZonas_ErrorPegandoElRecurso + ": " + e.Message, Properties.Resources.FConfiguracionZonas_PegarRecurso);
+                return;
             }
             try
             {
@@ -1352,7 +1353,7 @@ namespace Modulo_HerramientasServidor
                         if (rec != null)
                         {
                             rec.EliminarDeBD(DC);
-                            _ListaRecursos.RemoveAll(x => x.Recurso == rec);                            
+                            _ListaRecursos.RemoveAll(x => x.Recurso.ID == rec.ID);                            
                         }
                         DC.SubmitChanges();
                     }

@@ -212,14 +212,34 @@ namespace Tests
                     // Al recargar se muestra la guardada
                     Assert.Equal(cuadro.Size, cuadro.Image.Size);
 
+                    // Quitarlo y deshacer lo deja como estaba
+                    Control<Button>(f, "BotonEliminarFondo").PerformClick();
+                    Utilidades.Responder("PGMessageBox", Utilidades.Pulsar("_BSi"));
+                    f.OnBotonDeshacer();
+                    Assert.Equal(cuadro.Size, cuadro.Image.Size);
+                    f.OnBotonGuardar();
+                    Assert.Equal(id, PGConfiguracionNucleo.DeBD().IDImagenFondoPantallaCentro);
+
+                    // Quitarlo y elegir otro antes de guardar guarda el nuevo
+                    Control<Button>(f, "BotonEliminarFondo").PerformClick();
+                    ElegirFichero(fichero);
+                    Control<Button>(f, "BotonExaminarImagenFondo").PerformClick();
+                    f.OnBotonGuardar();
+                    int nuevo = PGConfiguracionNucleo.DeBD().IDImagenFondoPantallaCentro;
+                    using (BDDataContext dc = new BDDataContext())
+                    {
+                        Assert.False(dc.PAC_Imagens.Any(i => i.ID == id));
+                        Assert.True(dc.PAC_Imagens.Any(i => i.ID == nuevo));
+                    }
+
                     Control<Button>(f, "BotonEliminarFondo").PerformClick();
                     Assert.Equal(new Size(16, 16), cuadro.Image.Size);
                     Assert.Equal("", Control<TextBox>(f, "cajaTextoRutaImagenFondo").Text);
                     f.OnBotonGuardar();
                     Utilidades.SinRespuestasPendientes();
                     Assert.Equal(0, PGConfiguracionNucleo.DeBD().IDImagenFondoPantallaCentro);
-                    using (BDDataContext dc = new BDDataContext()) Assert.False(dc.PAC_Imagens.Any(i => i.ID == id));
-                    Assert.Equal(2, _Servidor.Eventos.OfType<PAEvento_NotificacionCambio>().Count());
+                    using (BDDataContext dc = new BDDataContext()) Assert.False(dc.PAC_Imagens.Any(i => i.ID == nuevo));
+                    Assert.Equal(3, _Servidor.Eventos.OfType<PAEvento_NotificacionCambio>().Count());
                 }
             }
             finally
