@@ -459,19 +459,19 @@ namespace Modulo_HerramientasServidor
                 }
             }
             
-            PGDialogoModal Di = new PGDialogoModal();
-            Di.OnAceptar += Ventana_OnAceptar;
-            Boolean resultadoDialogo = Di.Mostrar(titulo, "", control);
-            Di.Dispose();
+            PGDialogoModal dialogo = new PGDialogoModal();
+            dialogo.OnAceptar += Ventana_OnAceptar;
+            Boolean resultadoDialogo = dialogo.Mostrar(titulo, "", control);
+            dialogo.Dispose();
             return resultadoDialogo;
         }
 
         private Boolean Ventana_OnAceptar(object sender)
         {
-            PGDialogoModal PGD = (sender as PGDialogoModal);
-            if ((PGD.Control as FEditarTipoZona).Validar())
+            PGDialogoModal dialogo = (sender as PGDialogoModal);
+            if ((dialogo.Control as FEditarTipoZona).Validar())
             {
-                (PGD.Control as FEditarTipoZona).LeerDatosDeControles();
+                (dialogo.Control as FEditarTipoZona).LeerDatosDeControles();
                 return true;
             }
             else
@@ -845,8 +845,8 @@ namespace Modulo_HerramientasServidor
                 if (zona.PLA_Plaza != null && nuevoTipo.PLA_TipoPlaza == null)
                 {
                     // Comprobar si existe alguna plaza asignada a la zona
-                    var plaza = _DC.PLA_AsignacionPlazas.FirstOrDefault(x => x.IDPlaza == zona.PLA_Plaza.ID);
-                    if (plaza != null)
+                    var asignacion = _DC.PLA_AsignacionPlazas.FirstOrDefault(x => x.IDPlaza == zona.PLA_Plaza.ID);
+                    if (asignacion != null)
                     {
                         // No se puede cambiar a zona si tiene una plaza asignada
                         PGMessageBox.Avisar(Properties.Resources.ApartadoConfigZona_ErrorCambiandoTipoPlaza, "");
@@ -1588,10 +1588,10 @@ namespace Modulo_HerramientasServidor
             // Usar GestorClase para preguntar posibilidades: seleccionar terminal sugerido (si existe); buscar terminal de la BD
             GestorClase control = new GestorClase();
             control.MostrarCabecera = false;
-            var musica = new PGNucleo.GestorClase.CampoRadioButtons();
-            control.Configuracion.Add(musica);
-            musica.Nombre = "Elegir";
-            musica.Etiqueta = "";
+            var campoElegir = new PGNucleo.GestorClase.CampoRadioButtons();
+            control.Configuracion.Add(campoElegir);
+            campoElegir.Nombre = "Elegir";
+            campoElegir.Etiqueta = "";
             List<ParCombo> parejas = new List<ParCombo>();
             // Option value 1 means the recommended terminal and 2 means the search dialog. Option
             // 1 exists only when a recommended terminal was found, and it is preselected then.
@@ -1600,7 +1600,7 @@ namespace Modulo_HerramientasServidor
                 parejas.Add(new ParCombo(String.Format(Properties.Resources.FConfiguracionZonas_ConectarElRecursoAlTerminalRecomendadoCuyoNpme_Etc, terminalRecomendado.NSerie, String.IsNullOrEmpty(terminalRecomendado.Descripcion) ? "" : "(" + terminalRecomendado.Descripcion + ")"), 1));
             }
             parejas.Add(new ParCombo(Properties.Resources.FConfiguracionZonas_SeleccionarUnTerminalAlQueConectarElRecursoDeE_Etc, 2));
-            musica.SetDataSource(parejas, "Texto", "Valor");
+            campoElegir.SetDataSource(parejas, "Texto", "Valor");
             if (terminalRecomendado != null)
             {
                 control["Elegir"].Valor = 1;
@@ -1610,9 +1610,9 @@ namespace Modulo_HerramientasServidor
                 control["Elegir"].Valor = 2;
             }
 
-            PGDialogoModal Di = new PGDialogoModal();
+            PGDialogoModal dialogo = new PGDialogoModal();
             REC_Recurso recursoPadre;
-            if (Di.Mostrar(Properties.Resources.FConfiguracionZonas_SeleccioneUnTerminalAlQueConectarElRecurso, Properties.Resources.FConfiguracionZonas_ElRecursoTieneQueEstarConectadoAUnTerminalSele_Etc, control))
+            if (dialogo.Mostrar(Properties.Resources.FConfiguracionZonas_SeleccioneUnTerminalAlQueConectarElRecurso, Properties.Resources.FConfiguracionZonas_ElRecursoTieneQueEstarConectadoAUnTerminalSele_Etc, control))
             {
                 if ((int)control["Elegir"].Valor == 1)
                 {
@@ -1629,7 +1629,7 @@ namespace Modulo_HerramientasServidor
                 // connect to.
                 recursoPadre = null;
             }
-            Di.Dispose();
+            dialogo.Dispose();
             return recursoPadre;
         }
 
@@ -1638,8 +1638,8 @@ namespace Modulo_HerramientasServidor
             List<REC_Recurso> recs = _DC.REC_Recursos.Where(x => x.REC_TipoRecurso.REC_TipoRecursoPadre != null && recurso.REC_TipoRecurso.ListaTiposRecursoPadre.Contains(x.REC_TipoRecurso) && x.PLA_Zona != null).ToList();
 
             var nueva = recs.Select(x => new { x.ID, x.NSerie, x.Descripcion, IDTipoRecurso = x.REC_TipoRecurso.ID, x.REC_TipoRecurso.Nombre, IDTipoEstadoRecurso = x.REC_TipoEstadoRecurso.ID, TipoEstadoRecurso = x.REC_TipoEstadoRecurso.Nombre, NombreZona = x.PLA_Zona?.Nombre});
-            var parejas = BDDataContext.LINQToDataTable("RecursosAsociables", nueva);
-            var res = ContenedorCliente.BuscarElementoModal(BuscadoresRecursos.DarBuscadorRecursosPadre(parejas));
+            var dt = BDDataContext.LINQToDataTable("RecursosAsociables", nueva);
+            var res = ContenedorCliente.BuscarElementoModal(BuscadoresRecursos.DarBuscadorRecursosPadre(dt));
             if (res != null)
             {
                 return recs.FirstOrDefault(x => x.ID == (int)res.Value);
@@ -1692,9 +1692,9 @@ namespace Modulo_HerramientasServidor
                 control.Plano = zona.PAC_Imagen.LeerImagen();
             }
 
-            PGDialogoModal Di = new PGDialogoModal();
-            Di.OnAceptar += Dialogo_OnAceptar;
-            if (Di.Mostrar(Properties.Resources.FConfiguracionZonas_NuevoPlano, "", control) && control.Plano != null)
+            PGDialogoModal dialogo = new PGDialogoModal();
+            dialogo.OnAceptar += Dialogo_OnAceptar;
+            if (dialogo.Mostrar(Properties.Resources.FConfiguracionZonas_NuevoPlano, "", control) && control.Plano != null)
             {
                 AsignarPlano(zona, control.Plano);
                 // A new plan on the zone with ID 1 is also given to the zone with ID -2, so both
@@ -1706,7 +1706,7 @@ namespace Modulo_HerramientasServidor
                 }
                 _VisorPlanos.MostrarPlano(zona);
             }
-            Di.Dispose();
+            dialogo.Dispose();
         }
 
         private void EliminarPlano(PLA_Zona zona)
@@ -1905,7 +1905,7 @@ namespace Modulo_HerramientasServidor
 
                 // The parent is taken before the node is removed, so the selection can move to its
                 // first remaining child or to the parent itself.
-                TreeNode nodoAMarcar = nodoZona.Parent;
+                TreeNode nodoPadre = nodoZona.Parent;
                 try
                 {
                     _ArbolZonas.EliminarObjeto(zona);
@@ -1918,17 +1918,17 @@ namespace Modulo_HerramientasServidor
                     {
                         _ListaZonas.Remove(z);
                     }
-                    TreeNode nodoAmarcar;
-                    if (nodoAMarcar.Nodes.Count > 0)
+                    TreeNode nodoAMarcar;
+                    if (nodoPadre.Nodes.Count > 0)
                     {
-                        nodoAmarcar = nodoAMarcar.Nodes[0];
+                        nodoAMarcar = nodoPadre.Nodes[0];
                     }
                     else
                     {
-                        nodoAmarcar = nodoAMarcar;
+                        nodoAMarcar = nodoPadre;
                     }
-                    RecargarVisorPlanos(nodoAmarcar.Tag as PLA_Zona);
-                    _ArbolZonas.NodoSeleccionado = nodoAmarcar;
+                    RecargarVisorPlanos(nodoAMarcar.Tag as PLA_Zona);
+                    _ArbolZonas.NodoSeleccionado = nodoAMarcar;
                     // A deleted zone can no longer be pasted.
                     if (zona == _ZonaCopiar)
                     {
@@ -2109,15 +2109,15 @@ namespace Modulo_HerramientasServidor
             {
                 // Copies start in the state with ID -1, or in the first state there is when that
                 // one does not exist.
-                REC_TipoEstadoRecurso idTipoEstadoRecurso = _DC.REC_TipoEstadoRecursos.FirstOrDefault(x => x.ID == -1);
-                if (idTipoEstadoRecurso == null)
+                REC_TipoEstadoRecurso tipoEstadoRecurso = _DC.REC_TipoEstadoRecursos.FirstOrDefault(x => x.ID == -1);
+                if (tipoEstadoRecurso == null)
                 {
-                    idTipoEstadoRecurso = _DC.REC_TipoEstadoRecursos.First();
+                    tipoEstadoRecurso = _DC.REC_TipoEstadoRecursos.First();
                 }
                 REC_Recurso nuevoRec = null;
                 try
                 {
-                    nuevoRec = CrearRecursoCopiado(rec, rec.REC_TipoRecurso, idTipoEstadoRecurso, nueva);
+                    nuevoRec = CrearRecursoCopiado(rec, rec.REC_TipoRecurso, tipoEstadoRecurso, nueva);
                     _DC.REC_Recursos.InsertOnSubmit(nuevoRec);
                     _ListaRecursos.Add(new RecursoConfiguracion(nuevoRec));
                     // The link is set both ways: the copy points to its original here, and the

@@ -65,15 +65,15 @@ namespace Modulo_HerramientasServidor
                 // place, so ticking the box again for a type that already has one changes nothing.
                 if(_TipoZona.PLA_TipoPlaza == null)
                 {
-                    PLA_TipoPlaza TipoPlaza = new PLA_TipoPlaza();
-                    TipoPlaza.Nombre = _TipoZona.Nombre;
-                    TipoPlaza.Descripcion = _TipoZona.Descripcion;
-                    TipoPlaza.PLA_ServicioPlaza = _ServicioPlaza;
-                    _TipoZona.PLA_TipoPlaza = TipoPlaza;
+                    PLA_TipoPlaza tipoPlaza = new PLA_TipoPlaza();
+                    tipoPlaza.Nombre = _TipoZona.Nombre;
+                    tipoPlaza.Descripcion = _TipoZona.Descripcion;
+                    tipoPlaza.PLA_ServicioPlaza = _ServicioPlaza;
+                    _TipoZona.PLA_TipoPlaza = tipoPlaza;
 
-                    foreach(PLA_Zona Zona in _TipoZona.PLA_Zonas)
+                    foreach(PLA_Zona zona in _TipoZona.PLA_Zonas)
                     {
-                        Zona.CrearPlaza();
+                        zona.CrearPlaza();
                     }
                 }
             }

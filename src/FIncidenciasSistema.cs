@@ -46,10 +46,10 @@ namespace Modulo_HerramientasServidor
 
             // The delete button stays disabled, as set in the designer, unless the session has
             // apartado 4002 and its Eliminar permission.
-            PGNucleo.PGApartado apartado_aviso = ContenedorCliente.Sesion.Apartados.FirstOrDefault(a => a.ID == 4002);
-            if (apartado_aviso != null)
+            PGNucleo.PGApartado apartado = ContenedorCliente.Sesion.Apartados.FirstOrDefault(a => a.ID == 4002);
+            if (apartado != null)
             {
-                _PanelIncidencias.BotonEliminarEnabled = ContenedorCliente.Sesion.PermisoApartado[apartado_aviso].Eliminar;
+                _PanelIncidencias.BotonEliminarEnabled = ContenedorCliente.Sesion.PermisoApartado[apartado].Eliminar;
             }
 
             this.Cargar();
@@ -149,12 +149,12 @@ namespace Modulo_HerramientasServidor
         }
         private void _PanelNotificacion_BotonEditarPulsado(object sender)
         {
-            this.EditarReglaNoficacion();
+            this.EditarReglaNotificacion();
         }
         #endregion
 
         #region [  FUNCIONES PRIVADAS  ]
-        private void EditarReglaNoficacion()
+        private void EditarReglaNotificacion()
         {
             if (this._DGVNotificaciones.CurrentRow == null) { return; }
             REC_ReglaNotificacion regla = this._DGVNotificaciones.CurrentRow.Tag as REC_ReglaNotificacion;

@@ -24,7 +24,7 @@ namespace Modulo_HerramientasServidor
         /// Set when a server restart is requested and cleared by the first service report showing
         /// Activo or Inactivo; while set, the services group stays disabled.
         /// </summary>
-        private bool _ReinciandoServidor;
+        private bool _ReiniciandoServidor;
         private string _LogRecibido;
         private DateTime? _FechaLog;
         /// <summary>
@@ -146,11 +146,11 @@ namespace Modulo_HerramientasServidor
                     // A single service reporting Activo or Inactivo is taken as the end of the
                     // restart and re-enables the whole group, even if other services in the same
                     // list have not reported yet.
-                    if (_ReinciandoServidor)
+                    if (_ReiniciandoServidor)
                     {
                         if (infoServicio.Estado == PGServicio.TipoEstadoServicio.Activo || infoServicio.Estado == PGServicio.TipoEstadoServicio.Inactivo)
                         {
-                            _ReinciandoServidor = false;
+                            _ReiniciandoServidor = false;
                             _HGControlServicios.Enabled = true;
                             _HGControlServicios.ValuesPrimary.Heading = Properties.Resources.FMonitorServicios_ControlDeServiciosDelServidor;
                         }
@@ -270,7 +270,7 @@ namespace Modulo_HerramientasServidor
 
             // The group is disabled only after the request has been sent; it comes back when a
             // later report arrives, via the flag above.
-            _ReinciandoServidor = true;
+            _ReiniciandoServidor = true;
             _HGControlServicios.Enabled = false;
             _HGControlServicios.ValuesPrimary.Heading = Properties.Resources.FMonitorServicios_ElServidorSeEstaReiniciandoEsperePorFavor + "..";
         }
