@@ -56,7 +56,7 @@ namespace Modulo_HerramientasServidor
         private bool _AgendaModificada;
         // Variables para guardar los telefonos de la agenda de centro
         private BD.BDDataContext _DC;
-        private PAComun.Clases.Areas.NewSistemaCodificaciones.AgendaTelefonica.PAAgenda.PAAgendaCentro _AgendaCentro;
+        private PAAgendaCentro _AgendaCentro;
         //Guardar la configuracion del Nucleo
         private PGNucleo.PGConfiguracionNucleo ConfiguracionNucleo;
         //Variable que nos indica si se han modificado las imagenes del Centro y debe enviarse según salvar la configuración
@@ -78,12 +78,12 @@ namespace Modulo_HerramientasServidor
         private void _panelTelefonosCentro_BotonNuevoPulsado(object sender)
         {
             //Crear un nuevo telefono
-        PAComun.Clases.Areas.NewSistemaCodificaciones.AgendaTelefonica.PATelefonoAgendaTelefonica.PATelefonoAgenda a = new PAComun.Clases.Areas.NewSistemaCodificaciones.AgendaTelefonica.PATelefonoAgendaTelefonica.PATelefonoAgendaCentro("","");
+            PATelefonoAgenda telefonoAgenda = new PATelefonoAgendaCentro("","");
             //Añadirlo al dialogo y al grid
-            if (DialogoEditarCrear(a, true))
+            if (DialogoEditarCrear(telefonoAgenda, true))
             {
                 //Finalmente actualizar el grid y las variables
-                ActualizarFilaAgenda(_gridTelefonosCentro.Rows.Add(1), a);
+                ActualizarFilaAgenda(_gridTelefonosCentro.Rows.Add(1), telefonoAgenda);
             }
         }
 
@@ -93,19 +93,19 @@ namespace Modulo_HerramientasServidor
             if(_gridTelefonosCentro.SelectedRows[0].Index<0) return;
 
             //Si el telefono aun no se ha guardado no se puede editar
-            PAComun.Clases.Areas.NewSistemaCodificaciones.AgendaTelefonica.PATelefonoAgendaTelefonica.PATelefonoAgenda a = _gridTelefonosCentro.SelectedRows[0].Tag as PAComun.Clases.Areas.NewSistemaCodificaciones.AgendaTelefonica.PATelefonoAgendaTelefonica.PATelefonoAgenda;
+            PATelefonoAgenda telefonoAgenda = _gridTelefonosCentro.SelectedRows[0].Tag as PATelefonoAgenda;
             // A new entry keeps ID 0 until Guardar saves it, and the accept handler would add it a
             // second time instead of updating it.
-            if (a.ID==0)
+            if (telefonoAgenda.ID==0)
             {
                 PGMessageBox.Avisar("Debe guardar la agenda de teléfonos antes de editar");
                 return;
             }
 
-            if (DialogoEditarCrear(a, false))
+            if (DialogoEditarCrear(telefonoAgenda, false))
             {
                 //Finalmente actualizar la fila
-                ActualizarFilaAgenda(_gridTelefonosCentro.SelectedRows[0].Index, a);
+                ActualizarFilaAgenda(_gridTelefonosCentro.SelectedRows[0].Index, telefonoAgenda);
             }
         }
         private void _panelTelefonosCentro_BotonEliminarPulsado(object sender)
@@ -115,8 +115,8 @@ namespace Modulo_HerramientasServidor
 
             // CurrentRow is used here and SelectedRows is checked above. MultiSelect is off and
             // SelectionMode is FullRowSelect, so both point to the same row.
-            PAComun.Clases.Areas.NewSistemaCodificaciones.AgendaTelefonica.PATelefonoAgendaTelefonica.PATelefonoAgenda a = (PAComun.Clases.Areas.NewSistemaCodificaciones.AgendaTelefonica.PATelefonoAgendaTelefonica.PATelefonoAgenda)_gridTelefonosCentro.CurrentRow.Tag;
-            if (!PGMessageBox.Preguntar("¿Desea borrar el teléfono " + a.Telefono + " (" + a.Nombre + ") de la agenda?\n" +
+            PATelefonoAgenda telefonoAgenda = (PATelefonoAgenda)_gridTelefonosCentro.CurrentRow.Tag;
+            if (!PGMessageBox.Preguntar("¿Desea borrar el teléfono " + telefonoAgenda.Telefono + " (" + telefonoAgenda.Nombre + ") de la agenda?\n" +
                 "Si lo borra, el teléfono desparecerá de la agenda de los clientes y de los trabajadores", "Confirmación de borrado"))
             {
                 return;
@@ -125,7 +125,7 @@ namespace Modulo_HerramientasServidor
             // The grid row and the agenda entry are removed together, so the grid stays in step
             // with _AgendaCentro.ListaTelefonos.
             _gridTelefonosCentro.Rows.Remove(_gridTelefonosCentro.CurrentRow);
-            _AgendaCentro.EliminarTelefonoDeAgenda(a);
+            _AgendaCentro.EliminarTelefonoDeAgenda(telefonoAgenda);
 
             _AgendaModificada = true;
         }
@@ -134,7 +134,7 @@ namespace Modulo_HerramientasServidor
         /// idFila is a row index in the grid. The entry is stored in the row's Tag, which is where
         /// the edit and delete handlers read it back.
         /// </summary>
-        public void ActualizarFilaAgenda(int idFila, PAComun.Clases.Areas.NewSistemaCodificaciones.AgendaTelefonica.PATelefonoAgendaTelefonica.PATelefonoAgenda telefonoAgenda)
+        public void ActualizarFilaAgenda(int idFila, PATelefonoAgenda telefonoAgenda)
         {
             _gridTelefonosCentro.Rows[idFila].Tag = telefonoAgenda;
             _gridTelefonosCentro.Rows[idFila].Cells[_ColTelefono.Name].Value = telefonoAgenda.Telefono;
@@ -147,13 +147,13 @@ namespace Modulo_HerramientasServidor
         /// Returns true only when the dialog was accepted, which means DialogoModal_OnAceptar has
         /// already put the entry into _AgendaCentro. The dialog is disposed on both paths.
         /// </summary>
-        private bool DialogoEditarCrear(PAComun.Clases.Areas.NewSistemaCodificaciones.AgendaTelefonica.PATelefonoAgendaTelefonica.PATelefonoAgenda telefonoAgenda, bool esNuevo)
+        private bool DialogoEditarCrear(PATelefonoAgenda telefonoAgenda, bool esNuevo)
         {
             PGDialogoModal dialogo = new PGDialogoModal();
             dialogo.Tag = telefonoAgenda;
 
             PGNucleo.GestorClase gestorElemento = new PGNucleo.GestorClase();
-            gestorElemento.OrigenDatos = new PGNucleo.GestorClase.OrigenDatos_Objeto(typeof(PAComun.Clases.Areas.NewSistemaCodificaciones.AgendaTelefonica.PATelefonoAgendaTelefonica.PATelefonoAgenda), telefonoAgenda);
+            gestorElemento.OrigenDatos = new PGNucleo.GestorClase.OrigenDatos_Objeto(typeof(PATelefonoAgenda), telefonoAgenda);
             // The field configuration is rebuilt from the type before the properties below are
             // changed, so those changes are not overwritten.
             gestorElemento.RegenerarConfiguracionDefectoFast();
@@ -193,7 +193,7 @@ namespace Modulo_HerramientasServidor
             gestor.LeerDatosDeControles();
 
             //Obtenemos el telefono asociado a los datos
-            PAComun.Clases.Areas.NewSistemaCodificaciones.AgendaTelefonica.PATelefonoAgendaTelefonica.PATelefonoAgenda telefonoAgenda = gestor.Objeto as PAComun.Clases.Areas.NewSistemaCodificaciones.AgendaTelefonica.PATelefonoAgendaTelefonica.PATelefonoAgenda;
+            PATelefonoAgenda telefonoAgenda = gestor.Objeto as PATelefonoAgenda;
 
             //Este objeto en memoria puede haber sido creado y repetir un telefono que ya tengo en la agenda
             try
@@ -248,7 +248,7 @@ namespace Modulo_HerramientasServidor
             _DC = new BD.BDDataContext();
 
             //Cargamos la agenda de telefonos de centro
-            _AgendaCentro = PAComun.Clases.Areas.NewSistemaCodificaciones.AgendaTelefonica.PAAgenda.PAAgendaCentro.DeBD(_DC);
+            _AgendaCentro = PAAgendaCentro.DeBD(_DC);
             //Cargamos la configuración de Centro, con los identificadores de las imágenes guardadas
             this.ConfiguracionNucleo = PGConfiguracionNucleo.DeBD();
             this.ImagenFondoPantalla.ID = this.ConfiguracionNucleo.IDImagenFondoPantallaCentro;
@@ -288,7 +288,7 @@ namespace Modulo_HerramientasServidor
         {
             //Mostrar los telefonos del Centro
             _gridTelefonosCentro.Rows.Clear();
-            foreach (PAComun.Clases.Areas.NewSistemaCodificaciones.AgendaTelefonica.PATelefonoAgendaTelefonica.PATelefonoAgenda telefono in _AgendaCentro.ListaTelefonos)
+            foreach (PATelefonoAgenda telefono in _AgendaCentro.ListaTelefonos)
             {
                 // Rows.Add(1) returns the index of the new row, which ActualizarFilaAgenda then
                 // fills.

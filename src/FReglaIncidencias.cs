@@ -26,11 +26,11 @@ namespace Modulo_HerramientasServidor
         private void FReglaIncidencias_Load(object sender, EventArgs e)
         {
 
-            _GCConfiguracion["IDTipoIncidencia"].Etiqueta = Modulo_HerramientasServidor.Properties.Resources.Acciones_Apartado_TipoDeIncidencia;
-            _GCConfiguracion["IDTipoIncidencia"].TextoAyuda = Modulo_HerramientasServidor.Properties.Resources.FReglaIncidencias_EstaReglaAplicaraCuandoSeProduzcaUnaIncidencia_Etc;
+            _GCConfiguracion["IDTipoIncidencia"].Etiqueta = Properties.Resources.Acciones_Apartado_TipoDeIncidencia;
+            _GCConfiguracion["IDTipoIncidencia"].TextoAyuda = Properties.Resources.FReglaIncidencias_EstaReglaAplicaraCuandoSeProduzcaUnaIncidencia_Etc;
 
-            _GCConfiguracion["IDTipoRecurso"].Etiqueta = Modulo_HerramientasServidor.Properties.Resources.Acciones_Apartado_TipoDeRecurso;
-            _GCConfiguracion["IDTipoRecurso"].TextoAyuda = Modulo_HerramientasServidor.Properties.Resources.FReglaIncidencias_EstaReglaAplicaraCuandoSeProduzcaUnaInciTipoRec_Etc;
+            _GCConfiguracion["IDTipoRecurso"].Etiqueta = Properties.Resources.Acciones_Apartado_TipoDeRecurso;
+            _GCConfiguracion["IDTipoRecurso"].TextoAyuda = Properties.Resources.FReglaIncidencias_EstaReglaAplicaraCuandoSeProduzcaUnaInciTipoRec_Etc;
 
             EscribirDatosEnControles();
         }
@@ -54,7 +54,7 @@ namespace Modulo_HerramientasServidor
             }
             catch (Exception e)
             {
-                PGMessageBox.Avisar(Modulo_HerramientasServidor.Properties.Resources.FReglaIncidencias_SeHaDetectadoUnErrorEnLaRegla + ": " + e.Message);
+                PGMessageBox.Avisar(Properties.Resources.FReglaIncidencias_SeHaDetectadoUnErrorEnLaRegla + ": " + e.Message);
                 return false;
             }
 
@@ -78,7 +78,7 @@ namespace Modulo_HerramientasServidor
                 }
                 catch (Exception e)
                 {
-                    PGMessageBox.Avisar(Modulo_HerramientasServidor.Properties.Resources.FReglaIncidencias_SeHaProducidoUnErrorGuardandoLaConfiguracionDe_Etc + ": " + e.Message);
+                    PGMessageBox.Avisar(Properties.Resources.FReglaIncidencias_SeHaProducidoUnErrorGuardandoLaConfiguracionDe_Etc + ": " + e.Message);
 
                     // If serializing the actions fails, the stored configuration is cleared rather
                     // than left holding the previous actions, so the rule never pairs new fields
