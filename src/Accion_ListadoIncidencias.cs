@@ -90,8 +90,8 @@ namespace Modulo_HerramientasServidor
 			//Ejecutar Buscador
 			using (PGVisorInformes visor = new PGVisorInformes { MostrarBuscador = true, PermitirCambiarDeInforme = false })
 			{
-				((PGVentana)visor).Titulo = configBuscador.Titulo;
-				((PGVentana)visor).Descripcion = configBuscador.Descripcion;
+				visor.Titulo = configBuscador.Titulo;
+				visor.Descripcion = configBuscador.Descripcion;
 				// The configuration has to be loaded before the search runs. With BuscarAlIniciar
 				// set, the first results are ready when the dialog opens.
 				visor.CargarInforme(configBuscador, null);

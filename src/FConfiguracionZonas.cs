@@ -25,7 +25,7 @@ namespace Modulo_HerramientasServidor
         private BDDataContext _DC = null;
         List<PLA_TipoZona> _ListaTipoZona = null;
         List<PLA_Zona> _ListaZonas = null;
-        List<PAComun.Clases.Recursos.ValidacionRecurso.RecursoConfiguracion> _ListaRecursos = null;
+        List<RecursoConfiguracion> _ListaRecursos = null;
         Boolean _RepintandoArbol = false;
         PLA_ServicioPlaza _ServicioAlojamiento = null;
         ImageList _ListaImagenes = null;
@@ -138,7 +138,7 @@ namespace Modulo_HerramientasServidor
             {
                 if (tipo.IDImagen != null && tipo.IDImagen != 0)
                 {
-                    _ListaImagenes.Images.Add(tipo.Nombre, (Image)PGNucleo.PGUtilidades.GenerarBitmapDeImagen(tipo.PAC_Imagen.LeerImagen(), new Size(24, 24)));                 
+                    _ListaImagenes.Images.Add(tipo.Nombre, PGNucleo.PGUtilidades.GenerarBitmapDeImagen(tipo.PAC_Imagen.LeerImagen(), new Size(24, 24)));                 
                 }
             }
             _AsignacionImagenes = new Dictionary<object, int>();
@@ -1331,15 +1331,8 @@ namespace Modulo_HerramientasServidor
                     throw new System.Exception(Properties.Resources.FConfiguracionZonas_RecursoCreadoNoEsInstalable);
                 }
                 PLA_Zona zonaDest = _ArbolZonas.NodoSeleccionado.Tag as PLA_Zona;
-                try
-                {
-                    InstalarRecurso(recurso, zonaDest, false);
-                    Cursor.Current = Cursors.Default;
-                }
-                catch
-                {
-                    throw;
-                }
+                InstalarRecurso(recurso, zonaDest, false);
+                Cursor.Current = Cursors.Default;
             }
             catch (System.Exception ex)
             {
@@ -1461,7 +1454,7 @@ namespace Modulo_HerramientasServidor
                         || configuracion is ConfiguracionRecursosXML.NX0015
                         || configuracion is ConfiguracionRecursosXML.NewTerminalIP)
                     {
-                        PAComun.Clases.Recursos.InstalacionRecursos.InstalarTerminal(_DC, recurso, zona, copiando);
+                        InstalacionRecursos.InstalarTerminal(_DC, recurso, zona, copiando);
                     }
                     else
                     {
@@ -2589,8 +2582,7 @@ namespace Modulo_HerramientasServidor
             var recClasificacionLav = dc.REC_Recursos.Where(x => x.IDTipoRecurso == -75).ToList();
             if (recClasificacionLav.Count == 0)
             {
-                var todosCodigos = dc.LAV_CodigoColors;
-                dc.LAV_CodigoColors.DeleteAllOnSubmit(todosCodigos);
+                dc.LAV_CodigoColors.DeleteAllOnSubmit(dc.LAV_CodigoColors);
                 return;
             }
 

@@ -66,8 +66,7 @@ namespace Modulo_HerramientasServidor
             _Timer_ActualizacionServicios.Enabled = false;
             _Timer_ActualizacionServicios.Stop();
 
-            PGEvento_SolicitarInformacionServicios eventoSolicitud = new PGEvento_SolicitarInformacionServicios();
-            this.ContenedorCliente.EnviarEventoAlServidor(eventoSolicitud);
+            this.ContenedorCliente.EnviarEventoAlServidor(new PGEvento_SolicitarInformacionServicios());
 
             _Timer_ActualizacionServicios.Enabled = true;
             _Timer_ActualizacionServicios.Start();
@@ -265,8 +264,7 @@ namespace Modulo_HerramientasServidor
         {
             if (!PGMessageBox.Preguntar(Properties.Resources.FMonitorServicios_PuedeQueAlgunasVentanasAbiertas, "Confirmación")) return;
             
-            PGEvento_ReiniciarServidor eventoReinicio = new PGEvento_ReiniciarServidor();
-            ContenedorCliente.EnviarEventoAlServidor(eventoReinicio);
+            ContenedorCliente.EnviarEventoAlServidor(new PGEvento_ReiniciarServidor());
 
             // The group is disabled only after the request has been sent; it comes back when a
             // later report arrives, via the flag above.
@@ -286,8 +284,7 @@ namespace Modulo_HerramientasServidor
         {
             if (campo.Nombre == "BotonSolicitarLog")
             {
-                PGEvento_SolicitarLog eventoSolicitud = new PGEvento_SolicitarLog();
-                ContenedorCliente.EnviarEventoAlServidor(eventoSolicitud);
+                ContenedorCliente.EnviarEventoAlServidor(new PGEvento_SolicitarLog());
             }
 
             if (campo.Nombre == "BotonVisualizarLog")
