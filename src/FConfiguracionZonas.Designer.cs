@@ -157,8 +157,8 @@ namespace Modulo_HerramientasServidor
             this._PanelArbolZonas.Name = "_PanelArbolZonas";
             this._PanelArbolZonas.SoloLectura = false;
             this.ToolTipVentana.SetTitulo(this._PanelArbolZonas, resources.GetString("_PanelArbolZonas.Titulo"));
-            this._PanelArbolZonas.BotonNuevoPulsado += new PGNucleo.PGControlPanelGestion.Delegate_BotonPulsado(this.PgControlPanelGestion1_BotonNuevoPulsado);
-            this._PanelArbolZonas.BotonEliminarPulsado += new PGNucleo.PGControlPanelGestion.Delegate_BotonPulsado(this._PanelGestion_BotonEliminarPulsado);
+            this._PanelArbolZonas.BotonNuevoPulsado += new PGNucleo.PGControlPanelGestion.Delegate_BotonPulsado(this._PanelArbolZonas_BotonNuevoPulsado);
+            this._PanelArbolZonas.BotonEliminarPulsado += new PGNucleo.PGControlPanelGestion.Delegate_BotonPulsado(this._PanelArbolZonas_BotonEliminarPulsado);
             this._PanelArbolZonas.BotonSubirPulsado += new PGNucleo.PGControlPanelGestion.Delegate_BotonPulsado(this._PanelArbolZonas_BotonSubirPulsado);
             this._PanelArbolZonas.BotonBajarPulsado += new PGNucleo.PGControlPanelGestion.Delegate_BotonPulsado(this._PanelArbolZonas_BotonBajarPulsado);
             // 

@@ -1023,12 +1023,12 @@ namespace Modulo_HerramientasServidor
             _ArbolZonas.SubirNodo(_ArbolZonas.NodoSeleccionado);
         }
 
-        private void PgControlPanelGestion1_BotonNuevoPulsado(object sender)
+        private void _PanelArbolZonas_BotonNuevoPulsado(object sender)
         {
             NuevaZona();
         }
 
-        private void _PanelGestion_BotonEliminarPulsado(object sender)
+        private void _PanelArbolZonas_BotonEliminarPulsado(object sender)
         {
             EliminarZona();
         }
