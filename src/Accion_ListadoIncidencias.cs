@@ -13,7 +13,7 @@ namespace Modulo_HerramientasServidor
 		public override String Grupo { get { return Properties.Resources.Acciones_Apartado_Incidencias; } }
 		public override String Nombre { get { return Properties.Resources.Acciones_Apartado_ListadoDeIncidencias; } }
 		public override String Descripcion { get { return Properties.Resources.Acciones_Apartado_MuestraUnListadoDeTodasLasIncidenciasRegistradasEnElSistema; } }
-		public override System.Drawing.Image Imagen { get { return ContenedorCliente.CrearIconoCompuesto(PGNucleo.Properties.Resources.Historico, default(PGTipoIcono), TamañoImagenPorDefecto); } }
+		public override System.Drawing.Image Imagen { get { return ContenedorCliente.CrearIconoCompuesto(PGNucleo.Properties.Resources.Historico, PGTipoIcono.NONE, TamañoImagenPorDefecto); } }
 		/// <summary>
 		/// The action runs without a selected entity and idEntidad is ignored.
 		/// </summary>
