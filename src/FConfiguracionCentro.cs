@@ -38,13 +38,6 @@ namespace Modulo_HerramientasServidor
             // Previews are scaled to the size of the wallpaper picture box. The screensaver box
             // uses this same size.
             this.DimensionImagenesFondoCentro.Height = this.cuadroImagenFondo.Height;
-
-            //Cargar la configuración de Centro
-            this.ConfiguracionNucleo = PGConfiguracionNucleo.DeBD();
-            // The IDs of the stored images are copied now, so Guardar writes them back unchanged
-            // if the user never touches the images.
-            this.ImagenFondoPantalla.ID = this.ConfiguracionNucleo.IDImagenFondoPantallaCentro;
-            this.ImagenSalvaPantalla.ID = this.ConfiguracionNucleo.IDImagenSalvaPantallaCentro;
         }
         #endregion
         #region Privados
@@ -249,8 +242,10 @@ namespace Modulo_HerramientasServidor
 
             //Cargamos la agenda de telefonos de centro
             _AgendaCentro = PAAgendaCentro.DeBD(_DC);
-            //Cargamos la configuración de Centro, con los identificadores de las imágenes guardadas
+            //Cargar la configuración de Centro
             this.ConfiguracionNucleo = PGConfiguracionNucleo.DeBD();
+            // The IDs of the stored images are copied now, so Guardar writes them back unchanged
+            // if the user never touches the images.
             this.ImagenFondoPantalla.ID = this.ConfiguracionNucleo.IDImagenFondoPantallaCentro;
             this.ImagenSalvaPantalla.ID = this.ConfiguracionNucleo.IDImagenSalvaPantallaCentro;
             // A fresh context and agenda are loaded, and both flags are cleared so no earlier
